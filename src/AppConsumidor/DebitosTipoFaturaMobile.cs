@@ -1,0 +1,6 @@
+namespace ApiSeldavio.AgenciaVirtual.BFF.Api.Controller.AppConsumidor
+{
+    public enum DebitosTipoFaturaMobile
+    {
+    }
+}

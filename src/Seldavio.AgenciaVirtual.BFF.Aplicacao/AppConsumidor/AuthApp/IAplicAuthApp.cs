@@ -1,0 +1,10 @@
+using System;
+
+namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.AuthApp
+{
+    public interface IAplicAuthApp
+    {
+        RetDadosLoginUcMobileDTO RecuperarDadosLoginUcMobile();
+        string TokenExternoMobile(Guid guid);
+    }
+}

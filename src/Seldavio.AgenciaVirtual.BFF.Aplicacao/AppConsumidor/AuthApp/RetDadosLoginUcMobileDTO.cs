@@ -1,0 +1,6 @@
+namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.AuthApp
+{
+    public class RetDadosLoginUcMobileDTO
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.BandeirasTarifariasMensais
+{
+    public interface IAplicBandeiraTarifariaMensal
+    {
+        string RecuperarBandeiraTarifariaMesAtual();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.CalendarioLeituras
+{
+    public interface IAplicCalendarioLeitura
+    {
+        RetCalendarioLeituraDTO RecuperarCalendarioLeitura(long codigoUc);
+    }
+}

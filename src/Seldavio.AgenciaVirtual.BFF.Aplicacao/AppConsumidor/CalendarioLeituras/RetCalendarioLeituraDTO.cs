@@ -1,0 +1,6 @@
+namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.CalendarioLeituras
+{
+    public class RetCalendarioLeituraDTO
+    {
+    }
+}

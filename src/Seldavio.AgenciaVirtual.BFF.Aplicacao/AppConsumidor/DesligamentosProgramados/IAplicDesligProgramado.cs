@@ -1,0 +1,9 @@
+using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+
+namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.DesligamentosProgramados
+{
+    public interface IAplicDesligProgramado
+    {
+        RetVCrmSolicitacaoDesligDTO RecuperarDesligProgramado(long? codigoUc);
+    }
+}

@@ -1,0 +1,6 @@
+namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.FaturasMobiles.DTO
+{
+    public class RetCodigoDeBarraMobileDTO
+    {
+    }
+}

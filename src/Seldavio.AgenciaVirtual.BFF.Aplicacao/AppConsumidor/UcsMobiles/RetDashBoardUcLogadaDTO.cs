@@ -1,0 +1,6 @@
+namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.UcsMobiles
+{
+    public class RetDashBoardUcLogadaDTO
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.UcsMobiles
+{
+    public class SalvarIluminacaoPublicaMobile
+    {
+        public long? CodigoUc { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.UcsSemEnergias
+{
+    public interface IAplicUcSemEnergia
+    {
+        bool VerificarSeUCJaEstaSemEnergia(long codigoUc);
+    }
+}

@@ -1,0 +1,6 @@
+namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.Infra.IntegracaoSeldavioGeral
+{
+    public class SeldavioGeralHelper : ISeldavioGeralHelper
+    {
+    }
+}

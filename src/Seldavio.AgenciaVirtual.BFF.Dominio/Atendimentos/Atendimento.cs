@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
+{
+    public class Atendimento
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
+{
+    public class AtualizarDadosDeEntregaDTO
+    {
+        public long CodigoUc { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
+{
+    public interface IAplicInformarNiveisDeTensao
+    {
+        int InformarNiveisDeTensao(InformarNiveisDeTensaoDTO dto);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
+{
+    public class RetDeclaracaoQuitacaoDebitosDTO
+    {
+        public string LinkPdf { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
+{
+    public class SolicitarCopiaGravacaoTelefonicaDTO
+    {
+        public long? CodigoUc { get; set; }
+    }
+}

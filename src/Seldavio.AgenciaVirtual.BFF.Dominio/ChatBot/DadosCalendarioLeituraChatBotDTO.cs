@@ -1,0 +1,6 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ChatBot
+{
+    public class DadosCalendarioLeituraChatBotDTO
+    {
+    }
+}

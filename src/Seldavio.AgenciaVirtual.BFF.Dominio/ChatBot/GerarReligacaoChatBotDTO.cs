@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ChatBot
+{
+    public class GerarReligacaoChatBotDTO
+    {
+        public long CodigoUc { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
+{
+    public class BuscarBairrosPorMunicipioDTO
+    {
+        public int? CodigoMunicipio { get; set; }
+    }
+}

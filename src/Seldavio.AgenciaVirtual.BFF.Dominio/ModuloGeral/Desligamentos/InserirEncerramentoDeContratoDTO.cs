@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral.Desligamentos
+{
+    public class InserirEncerramentoDeContratoDTO
+    {
+        public long CodigoUc { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
+
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
+{
+    public interface IAplicConsumidor
+    {
+        InformacoesConsumidorDTO BuscarInformacoesConsumidor();
+        RetBuscarPerfilUsuarioDTO BuscarPerfilUsuario();
+        RetBuscarPerfilUsuarioUcDTO BuscarPerfilUsuarioUc(long codigoUc);
+        RetPerfilUsuarioUcCarrosselDTO BuscarPerfilUsuarioUcCarrossel();
+        byte[] RecuperarRetornoAfericao();
+        int BuscarCodigoConsumidorUsuario();
+    }
+}

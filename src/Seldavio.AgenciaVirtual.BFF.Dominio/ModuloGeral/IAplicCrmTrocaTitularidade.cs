@@ -1,0 +1,8 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
+{
+    public interface IAplicCrmTrocaTitularidade
+    {
+        void TrocarTitularidade(SalvarCrmTrocaTitularidade dto);
+        SalvarCrmTrocaTitularidade VerificarUcTrocaTitularidade(long codigoUc);
+    }
+}

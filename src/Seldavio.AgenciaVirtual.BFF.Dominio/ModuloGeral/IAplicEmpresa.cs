@@ -1,0 +1,8 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
+{
+    public interface IAplicEmpresa
+    {
+        RetBuscaInformacoesEmpresa BuscaInformacoesEmpresa();
+        Empresa BuscaInformacoesEmpresaApp();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
+{
+    public interface IAplicParamComOutros
+    {
+        ParamComOutros BuscarParamComOutros();
+    }
+}

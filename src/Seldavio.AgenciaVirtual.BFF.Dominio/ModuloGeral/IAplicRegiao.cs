@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
+{
+    public interface IAplicRegiao
+    {
+        List<Regiao> BuscarTodosMunicipios();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
+{
+    public interface IAplicRuas
+    {
+        RetSubClasseDTO BuscarRuas(CarregarInformacoesRuas dto);
+    }
+}

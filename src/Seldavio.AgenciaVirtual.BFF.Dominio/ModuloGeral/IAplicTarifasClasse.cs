@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
+{
+    public interface IAplicTarifasClasse
+    {
+        RetTarifasClasseDTO BuscarTodosTarifasClasse(int? codigoClasse);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral.IndicadoresContinuidade
+{
+    public class BuscarIndicadoresContinuidadeDTO
+    {
+        public long CodigoUc { get; set; }
+    }
+}

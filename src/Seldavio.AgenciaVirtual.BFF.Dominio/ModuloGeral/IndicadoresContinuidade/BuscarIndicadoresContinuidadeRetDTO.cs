@@ -1,0 +1,6 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral.IndicadoresContinuidade
+{
+    public class BuscarIndicadoresContinuidadeRetDTO
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
+{
+    public class InformativoImpostoDeRendaDTO
+    {
+        public long CodigoUc { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral.Nacionalidades
+{
+    public class BuscarNacionalidadeDTO
+    {
+    }
+}

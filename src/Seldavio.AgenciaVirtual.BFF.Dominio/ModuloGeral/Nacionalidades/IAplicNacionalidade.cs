@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral.Nacionalidades
+{
+    public interface IAplicNacionalidade
+    {
+        List<RetNacionalidades> BuscarNacionalidades(BuscarNacionalidadeDTO dto);
+    }
+}

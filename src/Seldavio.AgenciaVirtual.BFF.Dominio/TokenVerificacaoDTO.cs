@@ -1,0 +1,6 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio
+{
+    public class TokenVerificacaoDTO
+    {
+    }
+}
