@@ -1,0 +1,26 @@
+// Stand-in for the mail server: an SMTP sink (netDumbster) that keeps the messages it receives and
+// lists them over HTTP (to, subject, body), newest last.
+using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using netDumbster.smtp;
+
+namespace ServicosExternos
+{
+    public static class CaixaEmail
+    {
+        public static void MapCaixaEmail(this WebApplication app, int portaSmtp)
+        {
+            var servidor = SimpleSmtpServer.Start(portaSmtp);
+            app.Lifetime.ApplicationStopping.Register(servidor.Stop);
+
+            app.MapGet("/emails", (string para) => servidor.ReceivedEmail
+                .Where(e => para == null || e.ToAddresses.Any(a => a.Address == para))
+                .Select(e => new
+                {
+                    para = e.ToAddresses.Select(a => a.Address),
+                    assunto = e.Subject,
+                    corpo = e.MessageParts.FirstOrDefault()?.BodyData
+                }));
+        }
+    }
+}
