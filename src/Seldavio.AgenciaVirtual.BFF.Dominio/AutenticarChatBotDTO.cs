@@ -2,5 +2,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio
 {
     public class AutenticarChatBotDTO
     {
+        public string Inscricao { get; set; }
+        public long CodigoUc { get; set; }
     }
 }

@@ -2,5 +2,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio
 {
     public class VerificacaoEmailDTO
     {
+        public string EmailInscricao { get; set; }
     }
 }

@@ -1,4 +1,6 @@
 using Microsoft.EntityFrameworkCore;
+using Seldavio.AgenciaVirtual.BFF.Dominio;
+using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
 
 namespace Seldavio.AgenciaVirtual.BFF.Infra
 {
@@ -7,5 +9,10 @@ namespace Seldavio.AgenciaVirtual.BFF.Infra
         public AgenciaVirtualContexto(DbContextOptions<AgenciaVirtualContexto> opcoes) : base(opcoes)
         {
         }
+
+        public DbSet<Usuario> Usuario { get; set; }
+        public DbSet<Consumidor> Consumidor { get; set; }
+        public DbSet<Uc> Uc { get; set; }
+        public DbSet<ParamComOutros> ParamComOutros { get; set; }
     }
 }

@@ -4,7 +4,8 @@ using Xunit;
 
 namespace Seldavio.AgenciaVirtual.BFF.Testes
 {
-    public class InfraTestes : IClassFixture<FabricaApi>
+    [Collection("Api")]
+    public class InfraTestes
     {
         private readonly FabricaApi _fabrica;
 
