@@ -14,5 +14,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Infra
         public DbSet<Consumidor> Consumidor { get; set; }
         public DbSet<Uc> Uc { get; set; }
         public DbSet<ParamComOutros> ParamComOutros { get; set; }
+        public DbSet<TipoServico> TipoServico { get; set; }
     }
 }

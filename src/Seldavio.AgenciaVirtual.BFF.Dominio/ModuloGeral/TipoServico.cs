@@ -1,0 +1,14 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
+{
+    public class TipoServico
+    {
+        [Key, DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int Codigo { get; set; }
+        public string Descricao { get; set; }
+        public bool Cobravel { get; set; }
+        public decimal? Valor { get; set; }
+    }
+}
