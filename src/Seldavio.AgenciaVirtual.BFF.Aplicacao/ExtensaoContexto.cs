@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
+using Seldavio.AgenciaVirtual.BFF.Dominio.Enums;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
 using Seldavio.AgenciaVirtual.BFF.Infra;
 
@@ -18,6 +21,51 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
                 .Where(u => contexto.Consumidor.Any(c => c.Codigo == u.CodigoConsumidor && c.Inscricao == inscricao))
                 .OrderBy(u => u.Codigo)
                 .ToList();
+        }
+
+        public static int RegistrarAtendimento(this AgenciaVirtualContexto contexto, Atendimento atendimento)
+        {
+            atendimento.CodigoConsumidor ??= DadosTokenHelper.Dados().CodigoConsumidor;
+            atendimento.DataAbertura = DateTime.UtcNow;
+            atendimento.Situacao = SituacaoAtendimento.Aberto;
+            contexto.Atendimento.Add(atendimento);
+            contexto.SaveChanges();
+
+            return atendimento.Id;
+        }
+
+        public static int RegistrarAtendimento(this AgenciaVirtualContexto contexto, int codigoTipoServico, long codigoUc, string telefone, string observacao)
+        {
+            return contexto.RegistrarAtendimento(new Atendimento { CodigoTipoServico = codigoTipoServico, CodigoUc = codigoUc, Telefone = telefone, Observacao = observacao });
+        }
+
+        public static IQueryable<Atendimento> AtendimentosDoUsuario(this AgenciaVirtualContexto contexto)
+        {
+            var dados = DadosTokenHelper.Dados();
+
+            return contexto.Atendimento.Where(a => a.CodigoUc != null ? dados.Ucs.Contains(a.CodigoUc.Value) : dados.CodigoConsumidor != null && a.CodigoConsumidor == dados.CodigoConsumidor);
+        }
+
+        public static IQueryable<RetServicosDTO> ComoServicos(this IQueryable<Atendimento> atendimentos, AgenciaVirtualContexto contexto)
+        {
+            return atendimentos
+                .OrderByDescending(a => a.DataAbertura)
+                .ThenByDescending(a => a.Id)
+                .Select(a => new RetServicosDTO
+                {
+                    Protocolo = a.Id,
+                    CodigoUc = a.CodigoUc,
+                    Servico = contexto.TipoServico.Where(t => t.Codigo == a.CodigoTipoServico).Select(t => t.Descricao).FirstOrDefault(),
+                    DataAbertura = a.DataAbertura,
+                    Situacao = a.Situacao,
+                    Observacao = a.Observacao,
+                    AtendimentoPai = a.AtendimentoPai
+                });
+        }
+
+        public static IQueryable<TipoServico> ServicosCobraveis(this AgenciaVirtualContexto contexto)
+        {
+            return contexto.TipoServico.Where(t => t.Cobravel).OrderBy(t => t.Descricao);
         }
     }
 }

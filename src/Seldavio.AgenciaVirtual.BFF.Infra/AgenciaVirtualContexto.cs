@@ -15,5 +15,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Infra
         public DbSet<Uc> Uc { get; set; }
         public DbSet<ParamComOutros> ParamComOutros { get; set; }
         public DbSet<TipoServico> TipoServico { get; set; }
+        public DbSet<Dominio.Atendimentos.Atendimento> Atendimento { get; set; }
     }
 }
