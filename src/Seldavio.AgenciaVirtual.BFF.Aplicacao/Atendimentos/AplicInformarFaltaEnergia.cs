@@ -1,23 +1,53 @@
 using System;
 using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
+using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+using Seldavio.AgenciaVirtual.BFF.Infra;
 
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.Atendimentos
 {
     public class AplicInformarFaltaEnergia : IAplicInformarFaltaEnergia
     {
+        private readonly AgenciaVirtualContexto _contexto;
+        private readonly IAplicConsumidor _aplicConsumidor;
+
+        public AplicInformarFaltaEnergia(AgenciaVirtualContexto contexto, IAplicConsumidor aplicConsumidor)
+        {
+            _contexto = contexto;
+            _aplicConsumidor = aplicConsumidor;
+        }
+
         public RetDadosInformarFaltaEnergiaDTO DadosInformarFaltaEnergia()
         {
-            throw new NotImplementedException();
+            var informacoes = _aplicConsumidor.BuscarInformacoesConsumidor();
+
+            return new RetDadosInformarFaltaEnergiaDTO { Consumidor = informacoes.Consumidor, Ucs = informacoes.Ucs };
         }
 
         public int InformarFaltaEnergia(InformarFaltaEnergiaDTO dto)
         {
-            throw new NotImplementedException();
+            return _contexto.RegistrarAtendimento(CodigoTipoServico.FaltaEnergia, dto.CodigoUc, dto.Telefone, dto.Observacao);
         }
 
         public int InformarFaltaEnergiaSemUc(InformarFaltaEnergiaSemUcDTO dto)
         {
-            throw new NotImplementedException();
+            if (dto.CodigoMunicipio == null || dto.CodigoRua == null)
+            {
+                throw new Exception("Informe o endereço sem energia.");
+            }
+
+            return _contexto.RegistrarAtendimento(new Atendimento
+            {
+                CodigoTipoServico = CodigoTipoServico.FaltaEnergia,
+                Nome = dto.Nome,
+                Telefone = dto.Telefone,
+                Email = dto.Email,
+                CodigoMunicipio = dto.CodigoMunicipio,
+                CodigoBairro = dto.CodigoBairro,
+                CodigoRua = dto.CodigoRua,
+                Numero = dto.Numero,
+                Complemento = dto.Complemento,
+                Observacao = dto.Observacao
+            });
         }
     }
 }

@@ -1,18 +1,30 @@
-using System;
+using System.Linq;
 using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
+using Seldavio.AgenciaVirtual.BFF.Dominio.Enums;
+using Seldavio.AgenciaVirtual.BFF.Infra;
 
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.Atendimentos
 {
     public class AplicRemocaoRealocacaoDePoste : IAplicRemocaoRealocacaoDePoste
     {
+        private readonly AgenciaVirtualContexto _contexto;
+
+        public AplicRemocaoRealocacaoDePoste(AgenciaVirtualContexto contexto)
+        {
+            _contexto = contexto;
+        }
+
         public int RemoverRealocarPoste(RemocaoRecolocacaoDePoste dto)
         {
-            throw new NotImplementedException();
+            return _contexto.RegistrarAtendimento(CodigoTipoServico.RemocaoRecolocacaoDePoste, dto.CodigoUc, dto.Telefone, dto.Observacao);
         }
 
         public RetDadosMsgRemocaoPostesAvDTO DadosMsgRemocaoPostesAv()
         {
-            throw new NotImplementedException();
+            var abertos = _contexto.AtendimentosDoUsuario().Where(a => a.CodigoTipoServico == CodigoTipoServico.RemocaoRecolocacaoDePoste
+                && (a.Situacao == SituacaoAtendimento.Aberto || a.Situacao == SituacaoAtendimento.EmAndamento));
+
+            return new RetDadosMsgRemocaoPostesAvDTO { Solicitacoes = abertos.ComoServicos(_contexto).ToList() };
         }
     }
 }
