@@ -67,5 +67,10 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
         {
             return contexto.TipoServico.Where(t => t.Cobravel).OrderBy(t => t.Descricao);
         }
+
+        public static ParamComOutros Parametros(this AgenciaVirtualContexto contexto)
+        {
+            return contexto.ParamComOutros.OrderBy(p => p.Id).FirstOrDefault() ?? throw new Exception("Parâmetros não cadastrados.");
+        }
     }
 }

@@ -16,5 +16,20 @@ namespace Seldavio.AgenciaVirtual.BFF.Infra
         public DbSet<ParamComOutros> ParamComOutros { get; set; }
         public DbSet<TipoServico> TipoServico { get; set; }
         public DbSet<Dominio.Atendimentos.Atendimento> Atendimento { get; set; }
+        public DbSet<Regiao> Regiao { get; set; }
+        public DbSet<Bairros> Bairros { get; set; }
+        public DbSet<Rua> Rua { get; set; }
+        public DbSet<Classe> Classe { get; set; }
+        public DbSet<SubClasse> SubClasse { get; set; }
+        public DbSet<Nacionalidade> Nacionalidade { get; set; }
+        public DbSet<DiasVenc> DiasVenc { get; set; }
+        public DbSet<Tarifa> Tarifa { get; set; }
+        public DbSet<BandeiraTarifaria> BandeiraTarifaria { get; set; }
+        public DbSet<BandeiraTarifariaMensal> BandeiraTarifariaMensal { get; set; }
+        public DbSet<AliquotaIcms> AliquotaIcms { get; set; }
+        public DbSet<AliquotaPisCofins> AliquotaPisCofins { get; set; }
+        public DbSet<Equipamento> Equipamento { get; set; }
+        public DbSet<Empresa> Empresa { get; set; }
+        public DbSet<DocsIntegracao> DocsIntegracao { get; set; }
     }
 }

@@ -1,13 +1,22 @@
-using System;
+using System.Collections.Generic;
+using System.Linq;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+using Seldavio.AgenciaVirtual.BFF.Infra;
 
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 {
     public class AplicAliquotasIcms : IAplicAliquotasIcms
     {
-        public RetClasseDTO BuscarTodasAliquotasIcms()
+        private readonly AgenciaVirtualContexto _contexto;
+
+        public AplicAliquotasIcms(AgenciaVirtualContexto contexto)
         {
-            throw new NotImplementedException();
+            _contexto = contexto;
+        }
+
+        public List<AliquotaIcms> BuscarTodasAliquotasIcms()
+        {
+            return _contexto.AliquotaIcms.OrderBy(a => a.CodigoClasse).ToList();
         }
     }
 }

@@ -1,18 +1,27 @@
 using System;
+using System.Linq;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+using Seldavio.AgenciaVirtual.BFF.Infra;
 
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 {
     public class AplicEmpresa : IAplicEmpresa
     {
-        public RetBuscaInformacoesEmpresa BuscaInformacoesEmpresa()
+        private readonly AgenciaVirtualContexto _contexto;
+
+        public AplicEmpresa(AgenciaVirtualContexto contexto)
         {
-            throw new NotImplementedException();
+            _contexto = contexto;
+        }
+
+        public Empresa BuscaInformacoesEmpresa()
+        {
+            return _contexto.Empresa.OrderBy(e => e.Codigo).FirstOrDefault() ?? throw new Exception("Dados da empresa não cadastrados.");
         }
 
         public Empresa BuscaInformacoesEmpresaApp()
         {
-            throw new NotImplementedException();
+            return BuscaInformacoesEmpresa();
         }
     }
 }

@@ -1,13 +1,20 @@
-using System;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+using Seldavio.AgenciaVirtual.BFF.Infra;
 
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 {
     public class AplicParamComOutros : IAplicParamComOutros
     {
+        private readonly AgenciaVirtualContexto _contexto;
+
+        public AplicParamComOutros(AgenciaVirtualContexto contexto)
+        {
+            _contexto = contexto;
+        }
+
         public ParamComOutros BuscarParamComOutros()
         {
-            throw new NotImplementedException();
+            return _contexto.Parametros();
         }
     }
 }

@@ -1,13 +1,22 @@
-using System;
+using System.Collections.Generic;
+using System.Linq;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+using Seldavio.AgenciaVirtual.BFF.Infra;
 
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 {
     public class AplicSubClasse : IAplicSubClasse
     {
-        public RetSubClasseDTO BuscarSubClasse(CarregarInformacoesSubClasse dto)
+        private readonly AgenciaVirtualContexto _contexto;
+
+        public AplicSubClasse(AgenciaVirtualContexto contexto)
         {
-            throw new NotImplementedException();
+            _contexto = contexto;
+        }
+
+        public List<SubClasse> BuscarSubClasse(CarregarInformacoesSubClasse dto)
+        {
+            return _contexto.SubClasse.Where(s => dto.CodigoClasse == null || s.CodigoClasse == dto.CodigoClasse).OrderBy(s => s.Codigo).ToList();
         }
     }
 }

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
     public interface IAplicAliquotasIcms
     {
-        RetClasseDTO BuscarTodasAliquotasIcms();
+        List<AliquotaIcms> BuscarTodasAliquotasIcms();
     }
 }

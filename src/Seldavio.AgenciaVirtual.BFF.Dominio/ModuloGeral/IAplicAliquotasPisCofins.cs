@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
     public interface IAplicAliquotasPisCofins
     {
-        RetClasseDTO BuscarAliquotasPisCofins(int? quant);
+        List<AliquotaPisCofins> BuscarAliquotasPisCofins(int? quant);
     }
 }

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
     public interface IAplicClasse
     {
-        RetClasseDTO BuscarTodosClasse();
+        List<Classe> BuscarTodosClasse();
     }
 }

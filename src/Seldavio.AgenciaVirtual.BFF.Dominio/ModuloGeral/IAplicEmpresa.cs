@@ -2,7 +2,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
     public interface IAplicEmpresa
     {
-        RetBuscaInformacoesEmpresa BuscaInformacoesEmpresa();
+        Empresa BuscaInformacoesEmpresa();
         Empresa BuscaInformacoesEmpresaApp();
     }
 }

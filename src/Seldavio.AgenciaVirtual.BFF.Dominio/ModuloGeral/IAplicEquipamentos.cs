@@ -4,6 +4,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
     public interface IAplicEquipamentos
     {
-        List<RetEquipamentosDTO> BuscarEquipamentos(int? codigoEquipamento, int? codigoGrupoEquipamento);
+        List<Equipamento> BuscarEquipamentos(int? codigoEquipamento, int? codigoGrupoEquipamento);
     }
 }

@@ -4,6 +4,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
     public interface IAplicItens
     {
-        List<Regiao> BuscarServicosCobraveis();
+        List<TipoServico> BuscarServicosCobraveis();
     }
 }

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
     public interface IAplicRuas
     {
-        RetSubClasseDTO BuscarRuas(CarregarInformacoesRuas dto);
+        List<Rua> BuscarRuas(CarregarInformacoesRuas dto);
     }
 }

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
     public interface IAplicSubClasse
     {
-        RetSubClasseDTO BuscarSubClasse(CarregarInformacoesSubClasse dto);
+        List<SubClasse> BuscarSubClasse(CarregarInformacoesSubClasse dto);
     }
 }

@@ -4,6 +4,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
     public interface IAplicTarifas
     {
-        List<TarifasDTO> BuscarTodosTarifas();
+        List<Tarifa> BuscarTodosTarifas();
     }
 }

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
     public interface IAplicTarifasClasse
     {
-        RetTarifasClasseDTO BuscarTodosTarifasClasse(int? codigoClasse);
+        List<Tarifa> BuscarTodosTarifasClasse(int? codigoClasse);
     }
 }

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
     public interface IAplicTarifasConvencional
     {
-        RetTarifasBandeira BuscarTarifasBandeiras(long codigoUc);
+        List<RetTarifasBandeira> BuscarTarifasBandeiras(long codigoUc);
     }
 }

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
     public interface IAplicTipoServico
     {
-        RetTipoServicoDTO BuscarTodosTipoServico();
+        List<TipoServico> BuscarTodosTipoServico();
     }
 }

@@ -2,5 +2,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral.Nacionalidades
 {
     public class BuscarNacionalidadeDTO
     {
+        public string Descricao { get; set; }
     }
 }

@@ -4,6 +4,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral.Nacionalidades
 {
     public interface IAplicNacionalidade
     {
-        List<RetNacionalidades> BuscarNacionalidades(BuscarNacionalidadeDTO dto);
+        List<Nacionalidade> BuscarNacionalidades(BuscarNacionalidadeDTO dto);
     }
 }

@@ -1,0 +1,12 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
+{
+    public class Nacionalidade
+    {
+        [Key, DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int Codigo { get; set; }
+        public string Descricao { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
+{
+    public class Tarifa
+    {
+        [Key, DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public int Codigo { get; set; }
+        public int CodigoClasse { get; set; }
+        public string Descricao { get; set; }
+        public decimal Valor { get; set; }
+        public DateOnly DataVigencia { get; set; }
+    }
+}
