@@ -6,5 +6,11 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
         public const int RemocaoRecolocacaoDePoste = 2;
         public const int NiveisDeTensao = 3;
         public const int CopiaGravacaoTelefonica = 4;
+        public const int Duvida = 11;
+        public const int Reclamacao = 12;
+        public const int Sugestao = 13;
+        public const int Elogio = 14;
+        public const int DenunciaIrregularidade = 15;
+        public const int SolicitacaoFornecimento = 16;
     }
 }

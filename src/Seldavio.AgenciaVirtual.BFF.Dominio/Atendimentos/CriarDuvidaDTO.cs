@@ -1,6 +1,6 @@
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
-    public class CriarDuvidaDTO
+    public class CriarDuvidaDTO : CriarFaleConoscoDTO
     {
     }
 }

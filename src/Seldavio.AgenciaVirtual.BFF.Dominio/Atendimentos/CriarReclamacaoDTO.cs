@@ -1,6 +1,6 @@
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
-    public class CriarReclamacaoDTO
+    public class CriarReclamacaoDTO : CriarFaleConoscoDTO
     {
         public long CodigoUc { get; set; }
     }

@@ -1,6 +1,6 @@
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
-    public class CriarSugestaoDTO
+    public class CriarSugestaoDTO : CriarFaleConoscoDTO
     {
     }
 }

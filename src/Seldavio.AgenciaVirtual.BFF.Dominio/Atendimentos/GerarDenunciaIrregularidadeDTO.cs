@@ -1,6 +1,6 @@
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
-    public class GerarDenunciaIrregularidadeDTO
+    public class GerarDenunciaIrregularidadeDTO : AtendimentoComEnderecoDTO
     {
         public string Inscricao { get; set; }
     }

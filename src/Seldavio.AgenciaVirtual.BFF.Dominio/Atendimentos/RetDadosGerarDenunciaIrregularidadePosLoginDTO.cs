@@ -1,6 +1,8 @@
+using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
-    public class RetDadosGerarDenunciaIrregularidadePosLoginDTO
+    public class RetDadosGerarDenunciaIrregularidadePosLoginDTO : DadosUcConsumidor
     {
     }
 }

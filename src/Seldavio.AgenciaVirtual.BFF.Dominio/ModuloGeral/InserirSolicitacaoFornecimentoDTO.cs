@@ -1,6 +1,8 @@
+using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
-    public class InserirSolicitacaoFornecimentoDTO
+    public class InserirSolicitacaoFornecimentoDTO : AtendimentoComEnderecoDTO
     {
     }
 }
