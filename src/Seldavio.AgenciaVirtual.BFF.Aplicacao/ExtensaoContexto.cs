@@ -34,9 +34,33 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
             return atendimento.Id;
         }
 
-        public static int RegistrarAtendimento(this AgenciaVirtualContexto contexto, int codigoTipoServico, long codigoUc, string telefone, string observacao)
+        public static int RegistrarAtendimento(this AgenciaVirtualContexto contexto, int codigoTipoServico, long? codigoUc, string telefone, string observacao)
         {
             return contexto.RegistrarAtendimento(new Atendimento { CodigoTipoServico = codigoTipoServico, CodigoUc = codigoUc, Telefone = telefone, Observacao = observacao });
+        }
+
+        public static Atendimento ComoAtendimento(this AtendimentoComEnderecoDTO dto, int codigoTipoServico)
+        {
+            return new Atendimento
+            {
+                CodigoTipoServico = codigoTipoServico,
+                Nome = dto.Nome,
+                Telefone = dto.Telefone,
+                Email = dto.Email,
+                CodigoMunicipio = dto.CodigoMunicipio,
+                CodigoBairro = dto.CodigoBairro,
+                CodigoRua = dto.CodigoRua,
+                Numero = dto.Numero,
+                Complemento = dto.Complemento,
+                Observacao = dto.Observacao
+            };
+        }
+
+        public static T DadosUcConsumidor<T>(this AgenciaVirtualContexto contexto, long codigoUc) where T : DadosUcConsumidor, new()
+        {
+            var uc = contexto.Uc.Find(codigoUc) ?? throw new Exception("UC não encontrada.");
+
+            return new T { Uc = uc, Consumidor = contexto.Consumidor.Find(uc.CodigoConsumidor) };
         }
 
         public static IQueryable<Atendimento> AtendimentosDoUsuario(this AgenciaVirtualContexto contexto)

@@ -1,18 +1,29 @@
-using System;
 using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
+using Seldavio.AgenciaVirtual.BFF.Infra;
 
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.Atendimentos
 {
     public class AplicDenunciaIrregularidade : IAplicDenunciaIrregularidade
     {
+        private readonly AgenciaVirtualContexto _contexto;
+
+        public AplicDenunciaIrregularidade(AgenciaVirtualContexto contexto)
+        {
+            _contexto = contexto;
+        }
+
         public Atendimento SalvarDenunciaIrregularidade(GerarDenunciaIrregularidadeDTO dto)
         {
-            throw new NotImplementedException();
+            var atendimento = dto.ComoAtendimento(CodigoTipoServico.DenunciaIrregularidade);
+            atendimento.CodigoConsumidor = string.IsNullOrEmpty(dto.Inscricao) ? null : _contexto.ConsumidorDaInscricao(dto.Inscricao)?.Codigo;
+            _contexto.RegistrarAtendimento(atendimento);
+
+            return atendimento;
         }
 
         public RetDadosGerarDenunciaIrregularidadePosLoginDTO DadosGerarDenunciaIrregularidadePosLogin(long codigoUc)
         {
-            throw new NotImplementedException();
+            return _contexto.DadosUcConsumidor<RetDadosGerarDenunciaIrregularidadePosLoginDTO>(codigoUc);
         }
     }
 }

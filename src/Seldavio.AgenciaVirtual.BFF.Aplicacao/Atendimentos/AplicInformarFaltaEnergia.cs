@@ -35,19 +35,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.Atendimentos
                 throw new Exception("Informe o endereço sem energia.");
             }
 
-            return _contexto.RegistrarAtendimento(new Atendimento
-            {
-                CodigoTipoServico = CodigoTipoServico.FaltaEnergia,
-                Nome = dto.Nome,
-                Telefone = dto.Telefone,
-                Email = dto.Email,
-                CodigoMunicipio = dto.CodigoMunicipio,
-                CodigoBairro = dto.CodigoBairro,
-                CodigoRua = dto.CodigoRua,
-                Numero = dto.Numero,
-                Complemento = dto.Complemento,
-                Observacao = dto.Observacao
-            });
+            return _contexto.RegistrarAtendimento(dto.ComoAtendimento(CodigoTipoServico.FaltaEnergia));
         }
     }
 }

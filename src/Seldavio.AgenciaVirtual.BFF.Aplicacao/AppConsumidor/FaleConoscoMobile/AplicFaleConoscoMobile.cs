@@ -1,34 +1,44 @@
-using System;
 using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
+using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos.FaleConosco;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+using Seldavio.AgenciaVirtual.BFF.Infra;
 
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.FaleConoscoMobile
 {
     public class AplicFaleConoscoMobile : IAplicFaleConoscoMobile
     {
+        private readonly AgenciaVirtualContexto _contexto;
+        private readonly IAplicFaleConosco _aplicFaleConosco;
+
+        public AplicFaleConoscoMobile(AgenciaVirtualContexto contexto, IAplicFaleConosco aplicFaleConosco)
+        {
+            _contexto = contexto;
+            _aplicFaleConosco = aplicFaleConosco;
+        }
+
         public void CriarElogioBff(CriarElogioDTO dto)
         {
-            throw new NotImplementedException();
+            _aplicFaleConosco.CriarElogio(dto);
         }
 
         public void CriarSugestaoBff(CriarSugestaoDTO dto)
         {
-            throw new NotImplementedException();
+            _aplicFaleConosco.CriarSugestao(dto);
         }
 
         public void CriarReclamacaoBff(CriarReclamacaoDTO dto)
         {
-            throw new NotImplementedException();
+            _aplicFaleConosco.CriarReclamacao(dto);
         }
 
         public void CriarDuvidaBff(CriarDuvidaDTO dto)
         {
-            throw new NotImplementedException();
+            _aplicFaleConosco.CriarDuvida(dto);
         }
 
         public DadosUcConsumidor BuscarDadosUcFaleConosco(long codigoUc)
         {
-            throw new NotImplementedException();
+            return _contexto.DadosUcConsumidor<DadosUcConsumidor>(codigoUc);
         }
     }
 }
