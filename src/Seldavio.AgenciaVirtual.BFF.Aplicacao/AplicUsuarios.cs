@@ -315,7 +315,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
             return _geradorToken.Gerar(usuario.Id, usuario.Email, usuario.Inscricao, consumidor?.Codigo, ucs);
         }
 
-        private static bool EmailValido(string email)
+        internal static bool EmailValido(string email)
         {
             return !string.IsNullOrEmpty(email) && MailAddress.TryCreate(email, out var endereco) && endereco.Address == email && email.Contains('.');
         }

@@ -31,5 +31,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Infra
         public DbSet<Equipamento> Equipamento { get; set; }
         public DbSet<Empresa> Empresa { get; set; }
         public DbSet<DocsIntegracao> DocsIntegracao { get; set; }
+        public DbSet<Fatura> Fatura { get; set; }
+        public DbSet<FaturaItem> FaturaItem { get; set; }
     }
 }

@@ -1,95 +1,165 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using Microsoft.Extensions.Configuration;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ChatBot;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+using Seldavio.AgenciaVirtual.BFF.Infra;
 
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 {
     public class AplicImprimirFaturas : IAplicImprimirFaturas
     {
+        private readonly AgenciaVirtualContexto _contexto;
+        private readonly IConfiguration _configuracao;
+
+        public AplicImprimirFaturas(AgenciaVirtualContexto contexto, IConfiguration configuracao)
+        {
+            _contexto = contexto;
+            _configuracao = configuracao;
+        }
+
         public List<ListaFaturasImpressaoDTO> MontaDadosFaturasEmAberto2ViaRapida(long codigoUc)
         {
-            throw new NotImplementedException();
+            return _contexto.FaturasEmAberto(codigoUc).Dados<ListaFaturasImpressaoDTO>().ToList();
         }
 
         public FaturasEmAbertoDTO MontaDadosFaturasEmAberto(long codigoUc)
         {
-            throw new NotImplementedException();
+            var faturas = MontaDadosFaturasEmAberto2ViaRapida(codigoUc);
+            return new FaturasEmAbertoDTO { Faturas = faturas, ValorTotal = faturas.Sum(f => f.Valor) };
         }
 
         public ListaFaturasImpressaoDTO RecuperarUltimaFaturaPaga(long codigoUc)
         {
-            throw new NotImplementedException();
+            return _contexto.FaturasDaUc(codigoUc).Where(f => f.DataPagamento != null).Dados<ListaFaturasImpressaoDTO>().FirstOrDefault();
         }
 
         public DadosRetornoUltimaFaturaUc RecuperarResumoUltimaFaturaUc(long codigoUc)
         {
-            throw new NotImplementedException();
+            var retorno = _contexto.FaturasDaUc(codigoUc).Primeira<DadosRetornoUltimaFaturaUc>();
+            var abertas = _contexto.FaturasEmAberto(codigoUc);
+            retorno.QuantidadeFaturasEmAberto = abertas.Count();
+            retorno.ValorEmAberto = abertas.Sum(f => f.Valor);
+            return retorno;
         }
 
         public DadosRetornoFatura RecuperarResumoFatura(int codigoFatura)
         {
-            throw new NotImplementedException();
+            return _contexto.FaturaDeCodigo(codigoFatura).Primeira<DadosRetornoFatura>();
         }
 
         public string GerarLinkPdfFatura(long codigoUc, int codigoFatura, bool gerarAtendimento, int? tipoDoc)
         {
-            throw new NotImplementedException();
+            return PdfFatura(codigoUc, codigoFatura);
         }
 
         public byte[] RecuperaXmlNf3e(int codigoFatura)
         {
-            throw new NotImplementedException();
+            var xml = _contexto.FaturaDeCodigo(codigoFatura).Select(f => f.XmlNf3e).FirstOrDefault() ?? throw new Exception("XML da NF3e não encontrado.");
+            return Encoding.UTF8.GetBytes(xml);
         }
 
         public DadosRecuperarPixFaturaDTO RecuperarPixFatura(int codigoFatura)
         {
-            throw new NotImplementedException();
+            return _contexto.FaturaDeCodigo(codigoFatura).Primeira<DadosRecuperarPixFaturaDTO>();
         }
 
         public FaturaResumidaAgenciaMobileDTO RecuperarDadosFaturaMobile(int codigoFatura)
         {
-            throw new NotImplementedException();
+            return _contexto.FaturaDeCodigo(codigoFatura).Primeira<FaturaResumidaAgenciaMobileDTO>();
         }
 
         public string ValidarTokenDecodeUc2ViaFatura(string tokenDecode)
         {
-            throw new NotImplementedException();
+            return ValidarToken(tokenDecode, 1)[0];
         }
 
         public List<Dados2ViaFaturaVencimentoELinkPdfDTO> Recuperar2ViaFaturaVencimentoELinkPdf(long codigoUc)
         {
-            throw new NotImplementedException();
+            var faturas = _contexto.FaturasEmAberto(codigoUc).Dados<Dados2ViaFaturaVencimentoELinkPdfDTO>().ToList();
+            faturas.ForEach(f => f.LinkPdf = LinkPdf(codigoUc, f.CodigoFatura));
+            return faturas;
         }
 
         public RetTokenUcEFaturaDTO ValidarTokenDecodeUcEFaturaPdfFatura(string tokenDecode)
         {
-            throw new NotImplementedException();
+            var partes = ValidarToken(tokenDecode, 2);
+            return new RetTokenUcEFaturaDTO { CodigoUc = long.Parse(partes[0]), CodigoFatura = int.Parse(partes[1]) };
         }
 
         public string PdfFatura(long codigoUc, int codigoFatura)
         {
-            throw new NotImplementedException();
+            if (!_contexto.FaturasDaUc(codigoUc).Any(f => f.Codigo == codigoFatura))
+            {
+                throw new Exception("Fatura não encontrada.");
+            }
+
+            return LinkPdf(codigoUc, codigoFatura);
         }
 
         public string RecuperarLinkPagtoFlexpag(long codigoUc)
         {
-            throw new NotImplementedException();
+            var abertas = _contexto.FaturasEmAberto(codigoUc).Select(f => new { f.Codigo, f.Valor }).ToList();
+
+            if (!abertas.Any())
+            {
+                throw new Exception("Não há débitos em aberto para esta UC.");
+            }
+
+            var url = _contexto.ParamComOutros.Select(p => p.UrlPagtoFlexpag).FirstOrDefault();
+            var valor = abertas.Sum(f => f.Valor).ToString("F2", CultureInfo.InvariantCulture);
+
+            return $"{url}?codigoUc={codigoUc}&faturas={string.Join(",", abertas.Select(f => f.Codigo))}&valor={valor}";
         }
 
         public int VerificaSePossuiEnvioDigital(UcEnvioDigitalDTO dto)
         {
-            throw new NotImplementedException();
+            return RecuperarDadosUcEnvioDigital(dto).Email == null ? 0 : 1;
         }
 
         public void SalvarUcEnvioDigital(SalvarUcEnvioDigitalDTO dto)
         {
-            throw new NotImplementedException();
+            var email = dto.Email?.Trim().ToLowerInvariant();
+
+            if (!AplicUsuarios.EmailValido(email))
+            {
+                throw new Exception("E-mail inválido.");
+            }
+
+            BuscarUc(dto.CodigoUc).EmailEnvioDigital = email;
+            _contexto.SaveChanges();
         }
 
         public UcEnvioDigitalDTO RecuperarDadosUcEnvioDigital(UcEnvioDigitalDTO dto)
         {
-            throw new NotImplementedException();
+            return new UcEnvioDigitalDTO { CodigoUc = dto.CodigoUc, Email = BuscarUc(dto.CodigoUc).EmailEnvioDigital };
+        }
+
+        private Uc BuscarUc(long codigoUc)
+        {
+            return _contexto.Uc.Find(codigoUc) ?? throw new Exception("UC não encontrada.");
+        }
+
+        private string LinkPdf(long codigoUc, int codigoFatura)
+        {
+            return _configuracao.LinkRelatorio("Fatura", $"codigoUc={codigoUc}&codigoFatura={codigoFatura}");
+        }
+
+        private string[] ValidarToken(string tokenDecode, int campos)
+        {
+            var partes = tokenDecode.Split(':');
+            var chave = Encoding.UTF8.GetBytes(_configuracao["LinkFatura:Chave"]);
+
+            if (partes.Length != campos + 1 || partes[campos] != Convert.ToHexString(HMACSHA256.HashData(chave, Encoding.UTF8.GetBytes(string.Join(":", partes.Take(campos))))))
+            {
+                throw new Exception("Link inválido.");
+            }
+
+            return partes;
         }
     }
 }

@@ -1,6 +1,6 @@
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
-    public class DadosRetornoFatura
+    public class DadosRetornoFatura : DadosFaturaDTO
     {
     }
 }

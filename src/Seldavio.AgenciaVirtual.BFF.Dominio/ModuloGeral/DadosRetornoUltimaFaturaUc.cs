@@ -1,6 +1,8 @@
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
-    public class DadosRetornoUltimaFaturaUc
+    public class DadosRetornoUltimaFaturaUc : DadosFaturaDTO
     {
+        public int QuantidadeFaturasEmAberto { get; set; }
+        public decimal ValorEmAberto { get; set; }
     }
 }

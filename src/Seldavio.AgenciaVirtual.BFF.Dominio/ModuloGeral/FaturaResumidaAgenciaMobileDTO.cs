@@ -1,6 +1,6 @@
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
-    public class FaturaResumidaAgenciaMobileDTO
+    public class FaturaResumidaAgenciaMobileDTO : DadosFaturaDTO
     {
     }
 }

@@ -9,5 +9,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
         public string UrlInstagram { get; set; }
         public string UrlYoutube { get; set; }
         public string UrlLinkedin { get; set; }
+        public string UrlPagtoFlexpag { get; set; }
     }
 }

@@ -1,6 +1,7 @@
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
-    public class RetDadosDetalheFaturaCarrosselDTO
+    public class RetDadosDetalheFaturaCarrosselDTO : RetDadosDetalheFatura
     {
+        public DadosFaturaDTO FaturaAnterior { get; set; }
     }
 }

@@ -16,5 +16,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
         public int CodigoClasse { get; set; }
         public int CodigoSubClasse { get; set; }
         public int CodigoGrupoFaturamento { get; set; }
+        public string EmailEnvioDigital { get; set; }
     }
 }

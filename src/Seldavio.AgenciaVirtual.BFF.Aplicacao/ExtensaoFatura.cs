@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Extensions.Configuration;
+using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+using Seldavio.AgenciaVirtual.BFF.Infra;
+
+namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
+{
+    public static class ExtensaoFatura
+    {
+        public static IQueryable<Fatura> FaturaDeCodigo(this AgenciaVirtualContexto contexto, int codigoFatura)
+        {
+            return contexto.Fatura.Where(f => f.Codigo == codigoFatura);
+        }
+
+        public static IQueryable<Fatura> FaturasDaUc(this AgenciaVirtualContexto contexto, long codigoUc)
+        {
+            return contexto.Fatura.Where(f => f.CodigoUc == codigoUc).OrderByDescending(f => f.Referencia);
+        }
+
+        public static IQueryable<Fatura> FaturasEmAberto(this AgenciaVirtualContexto contexto, long codigoUc)
+        {
+            return contexto.FaturasDaUc(codigoUc).Where(f => f.DataPagamento == null);
+        }
+
+        public static List<DadosRecuperarFaturasPorAnoDTO> FaturasDosAnos(this AgenciaVirtualContexto contexto, long codigoUc, int primeiroAno, int ultimoAno)
+        {
+            return contexto.FaturasDaUc(codigoUc).Where(f => f.Referencia.Year >= primeiroAno && f.Referencia.Year <= ultimoAno).Dados<DadosRecuperarFaturasPorAnoDTO>().ToList();
+        }
+
+        public static List<DadosRecuperarHistoricoFaturaConsumoDTO> HistoricoConsumo(this AgenciaVirtualContexto contexto, long codigoUc, int meses)
+        {
+            var inicio = DateOnly.FromDateTime(DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(1 - meses));
+
+            return contexto.FaturasDaUc(codigoUc)
+                .Where(f => f.Referencia >= inicio)
+                .OrderBy(f => f.Referencia)
+                .Select(f => new DadosRecuperarHistoricoFaturaConsumoDTO { Referencia = f.Referencia, ConsumoKwh = f.ConsumoKwh, Valor = f.Valor })
+                .ToList();
+        }
+
+        public static IQueryable<T> Dados<T>(this IQueryable<Fatura> faturas) where T : DadosFaturaDTO, new()
+        {
+            return faturas.Select(f => new T
+            {
+                CodigoFatura = f.Codigo,
+                CodigoUc = f.CodigoUc,
+                Referencia = f.Referencia,
+                DataEmissao = f.DataEmissao,
+                DataVencimento = f.DataVencimento,
+                DataPagamento = f.DataPagamento,
+                Valor = f.Valor,
+                ConsumoKwh = f.ConsumoKwh,
+                CodigoBarras = f.CodigoBarras,
+                LinhaDigitavel = f.LinhaDigitavel,
+                Pix = f.Pix,
+                ValorIcms = f.ValorIcms,
+                ValorPis = f.ValorPis,
+                ValorCofins = f.ValorCofins
+            });
+        }
+
+        public static T Primeira<T>(this IQueryable<Fatura> faturas) where T : DadosFaturaDTO, new()
+        {
+            return faturas.Dados<T>().FirstOrDefault() ?? throw new Exception("Fatura não encontrada.");
+        }
+
+        public static string LinkRelatorio(this IConfiguration configuracao, string relatorio, string parametros)
+        {
+            return $"{configuracao["ServidorRelatorios:Url"]}/{relatorio}?{parametros}";
+        }
+    }
+}
