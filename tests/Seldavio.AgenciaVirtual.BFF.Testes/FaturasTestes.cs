@@ -101,13 +101,15 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         }
 
         [Fact]
-        public async Task PdfEXml()
+        public async Task PdfRegistraSegundaViaEXml()
         {
             var fatura = $"codigoUc={_uc}&codigoFatura={_f[2].Codigo}";
-            var pdf = await _cliente.GetStringAsync($"{I}GerarLinkPdfFaturaAtendimentoOpcional?{fatura}&gerarAtendimento=false&tipoDoc=1");
+            var pdf = await _cliente.GetStringAsync($"{I}GerarLinkPdfFatura?{fatura}");
+            await _cliente.GetAsync($"{I}GerarLinkPdfFaturaAtendimentoOpcional?{fatura}&gerarAtendimento=false&tipoDoc=1");
             var alheia = await _cliente.GetAsync($"{I}GerarLinkPdfFatura?codigoUc={_uc}&codigoFatura={_f[3].Codigo}");
 
             Assert.Contains($"codigoFatura = {_f[2].Codigo}", pdf);
+            Assert.Equal($"Fatura {_f[2].Codigo}", _fabrica.Consultar(c => c.Atendimento.Single(a => a.CodigoUc == _uc).Observacao));
             Assert.Equal(HttpStatusCode.BadRequest, alheia.StatusCode);
             Assert.Equal("<NF3e/>", Encoding.UTF8.GetString(await Dados<byte[]>($"{I}RecuperaXmlNf3e?{fatura}")));
         }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using Microsoft.Extensions.Configuration;
+using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ChatBot;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
 using Seldavio.AgenciaVirtual.BFF.Infra;
@@ -54,7 +55,14 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 
         public string GerarLinkPdfFatura(long codigoUc, int codigoFatura, bool gerarAtendimento, int? tipoDoc)
         {
-            return PdfFatura(codigoUc, codigoFatura);
+            var link = PdfFatura(codigoUc, codigoFatura);
+
+            if (gerarAtendimento)
+            {
+                _contexto.RegistrarAtendimento(CodigoTipoServico.SegundaViaFatura, codigoUc, null, $"Fatura {codigoFatura}" + (tipoDoc == null ? "" : $", tipo de documento {tipoDoc}"));
+            }
+
+            return link;
         }
 
         public byte[] RecuperaXmlNf3e(int codigoFatura)

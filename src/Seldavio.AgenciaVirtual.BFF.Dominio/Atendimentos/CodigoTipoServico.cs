@@ -6,6 +6,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
         public const int RemocaoRecolocacaoDePoste = 2;
         public const int NiveisDeTensao = 3;
         public const int CopiaGravacaoTelefonica = 4;
+        public const int SegundaViaFatura = 5;
         public const int Duvida = 11;
         public const int Reclamacao = 12;
         public const int Sugestao = 13;
