@@ -118,7 +118,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
                 throw new Exception("Não há débitos em aberto para esta UC.");
             }
 
-            var url = _contexto.ParamComOutros.Select(p => p.UrlPagtoFlexpag).FirstOrDefault();
+            var url = _contexto.Parametros().UrlPagtoFlexpag;
             var valor = abertas.Sum(f => f.Valor).ToString("F2", CultureInfo.InvariantCulture);
 
             return $"{url}?codigoUc={codigoUc}&faturas={string.Join(",", abertas.Select(f => f.Codigo))}&valor={valor}";
