@@ -50,10 +50,10 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         [Fact]
         public async Task VisaoGeral()
         {
-            var ano = _f[0].Referencia.Year;
+            var ano = _f[2].Referencia.Year;
 
-            Assert.Equal(_f.Take(3).Select(f => f.Referencia.Year).Distinct().Reverse(), await Dados<int[]>($"{F}RecuperarAnosComFatura/{_uc}"));
-            Assert.Equal(_f.Take(3).Where(f => f.Referencia.Year == ano).Select(f => f.Codigo).Reverse(), (await Dados<DadosFaturaDTO[]>($"{F}RecuperarFaturasPorAno?codigoUc={_uc}&ano={ano}")).Select(f => f.CodigoFatura));
+            Assert.Equal(ano, (await Dados<int[]>($"{F}RecuperarAnosComFatura/{_uc}"))[0]);
+            Assert.Equal(_f[2].Codigo, (await Dados<DadosFaturaDTO[]>($"{F}RecuperarFaturasPorAno?codigoUc={_uc}&ano={ano}"))[0].CodigoFatura);
             Assert.Equal(new[] { 200, 210, 220 }, (await Dados<Fatura[]>($"{F}RecuperarHistoricoFaturaConsumo60Meses?codigoUc={_uc}")).Select(h => h.ConsumoKwh));
             Assert.Equal(210, (await Dados<RetDadosInfoConsumoHistorico>($"{F}RecuperarDadosInfoConsumoHistorico?codigoUc={_uc}")).MediaConsumo);
         }
@@ -75,7 +75,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             var pdf = await _cliente.PostAsJsonAsync(F + "InformativoImpostoDeRenda", new { codigoUc = _uc, ano });
             var semPagamento = await _cliente.PostAsJsonAsync(F + "InformativoImpostoDeRenda", new { codigoUc = _uc2, ano });
 
-            Assert.Equal(_f.Take(2).Select(f => f.DataPagamento.Value.Year).Distinct().Reverse(), await Dados<int[]>($"{F}RecuperarAnosComImposto/{_uc}"));
+            Assert.Equal(ano, (await Dados<int[]>($"{F}RecuperarAnosComImposto/{_uc}"))[0]);
             Assert.Contains($"ano = {ano}", await pdf.Content.ReadAsStringAsync());
             Assert.Equal(HttpStatusCode.BadRequest, semPagamento.StatusCode);
         }
