@@ -33,6 +33,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             var email = $"novo{FabricaApi.Codigo()}@exemplo.com";
             var cadastro = await cliente.PostAsJsonAsync("/api/Usuarios", new { nome = "Novo Cliente", inscricao = FabricaApi.Cpf(), email, senha = "Senha123" });
             var antes = await FabricaApi.Ler(await cliente.PostAsJsonAsync("/api/Auth", new { login = email, senha = "Senha123" }));
+            var reenvio = await cliente.PostAsJsonAsync("/api/Usuarios/EnviarTokenPorEmail", new { emailInscricao = email });
+            var desconhecido = await cliente.PostAsJsonAsync("/api/Usuarios/EnviarTokenPorEmail", new { emailInscricao = "ninguem@exemplo.com" });
             var codigoErrado = await cliente.PostAsJsonAsync("/api/Usuarios/ValidarTokenEmail", new { email, token = "abc" });
             var codigo = await FabricaApi.CodigoEnviado(email);
             var valido = await cliente.PostAsJsonAsync("/api/Usuarios/ValidarTokenEmail", new { email, token = codigo });
@@ -40,6 +42,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
 
             Assert.Equal(HttpStatusCode.OK, cadastro.StatusCode);
             Assert.Equal("Credenciais inválidas.", antes.GetProperty("mensagem").GetString());
+            Assert.Equal(HttpStatusCode.OK, reenvio.StatusCode);
+            Assert.Equal(HttpStatusCode.OK, desconhecido.StatusCode);
             Assert.Equal(HttpStatusCode.BadRequest, codigoErrado.StatusCode);
             Assert.Equal(HttpStatusCode.OK, valido.StatusCode);
             Assert.Equal(HttpStatusCode.OK, liberado.StatusCode);
@@ -58,18 +62,12 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         }
 
         [Fact]
-        public async Task EnvioDeCodigoParaQuemNaoExisteRespondeOMesmoSucesso()
-        {
-            var resposta = await _fabrica.Cliente().PostAsJsonAsync("/api/Usuarios/EnviarTokenPorEmail", new { emailInscricao = "ninguem@exemplo.com" });
-
-            Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
-        }
-
-        [Fact]
         public async Task LoginPorDocumentoDaOJwtComAsUcsDoConsumidor()
         {
             var usuario = _fabrica.CriarUsuario();
+            var outro = _fabrica.CriarUsuario(1);
             var jwt = await _fabrica.Logar(usuario.Inscricao);
+            var ucDeOutro = await FabricaApi.Ler(await _fabrica.Cliente(jwt).GetAsync($"/api/Fatura/RecuperarAnosComFatura/{outro.Ucs[0]}"));
             var senhaErrada = await FabricaApi.Ler(await _fabrica.Cliente().PostAsJsonAsync("/api/Auth", new { login = usuario.Email, senha = "errada" }));
             var appSenhaErrada = await FabricaApi.Ler(await _fabrica.Cliente().PostAsJsonAsync("/api/Auth/App", new { login = usuario.Email, senha = "errada" }));
             var appDesconhecido = await FabricaApi.Ler(await _fabrica.Cliente().PostAsJsonAsync("/api/Auth/App", new { login = "ninguem@exemplo.com", senha = "x" }));
@@ -77,22 +75,11 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
 
             Assert.Equal(usuario.Ucs.Select(u => u.ToString()), Claims(jwt).GetProperty("uc").EnumerateArray().Select(c => c.GetString()));
             Assert.Equal(usuario.CodigoConsumidor.ToString(), Claims(jwt).GetProperty("codigoConsumidor").GetString());
+            Assert.Equal("UC não pertence ao usuário.", ucDeOutro.GetProperty("mensagem").GetString());
             Assert.Equal("Credenciais inválidas.", senhaErrada.GetProperty("mensagem").GetString());
             Assert.Equal("Credenciais inválidas.", appSenhaErrada.GetProperty("mensagem").GetString());
             Assert.Equal("Credenciais inválidas.", appDesconhecido.GetProperty("mensagem").GetString());
             Assert.Equal(HttpStatusCode.OK, app.StatusCode);
-        }
-
-        [Fact]
-        public async Task UcForaDoTokenERecusada()
-        {
-            var usuario = _fabrica.CriarUsuario(1);
-            var outro = _fabrica.CriarUsuario(1);
-            var cliente = await _fabrica.ClienteLogado(usuario);
-
-            var resposta = await FabricaApi.Ler(await cliente.GetAsync($"/api/Fatura/RecuperarAnosComFatura/{outro.Ucs[0]}"));
-
-            Assert.Equal("UC não pertence ao usuário.", resposta.GetProperty("mensagem").GetString());
         }
 
         [Fact]
