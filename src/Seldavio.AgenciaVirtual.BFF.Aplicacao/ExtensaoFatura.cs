@@ -31,13 +31,18 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
 
         public static List<DadosRecuperarHistoricoFaturaConsumoDTO> HistoricoConsumo(this AgenciaVirtualContexto contexto, long codigoUc, int meses)
         {
-            var inicio = DateOnly.FromDateTime(DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(1 - meses));
+            var inicio = InicioDosMeses(meses);
 
             return contexto.FaturasDaUc(codigoUc)
                 .Where(f => f.Referencia >= inicio)
                 .OrderBy(f => f.Referencia)
                 .Select(f => new DadosRecuperarHistoricoFaturaConsumoDTO { Referencia = f.Referencia, ConsumoKwh = f.ConsumoKwh, Valor = f.Valor })
                 .ToList();
+        }
+
+        public static DateOnly InicioDosMeses(int meses)
+        {
+            return DateOnly.FromDateTime(DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(1 - meses));
         }
 
         public static IQueryable<T> Dados<T>(this IQueryable<Fatura> faturas) where T : DadosFaturaDTO, new()

@@ -33,5 +33,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Infra
         public DbSet<DocsIntegracao> DocsIntegracao { get; set; }
         public DbSet<Fatura> Fatura { get; set; }
         public DbSet<FaturaItem> FaturaItem { get; set; }
+        public DbSet<UcMicrogeracao> UcMicrogeracao { get; set; }
+        public DbSet<MicrogeracaoMensal> MicrogeracaoMensal { get; set; }
+        public DbSet<MicrogeracaoRateio> MicrogeracaoRateio { get; set; }
     }
 }

@@ -1,6 +1,6 @@
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
-    public class DadosRecuperarNovoUcTrMicrogerecaoDTO
+    public class DadosRecuperarNovoUcTrMicrogerecaoDTO : UcTrMicrogeracao
     {
     }
 }

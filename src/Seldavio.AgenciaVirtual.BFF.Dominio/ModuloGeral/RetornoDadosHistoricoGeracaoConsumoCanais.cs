@@ -1,6 +1,9 @@
+using System.Collections.Generic;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
-    public class RetornoDadosHistoricoGeracaoConsumoCanais
+    public class RetornoDadosHistoricoGeracaoConsumoCanais : RetornoDadosHistoricoGeracaoCanais
     {
+        public List<DadosRecuperarHistoricoFaturaConsumoDTO> Consumo { get; set; }
     }
 }

@@ -1,0 +1,6 @@
+namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
+{
+    public class UcMicrogeracao : DadosUcMicrogeracaoDTO
+    {
+    }
+}
