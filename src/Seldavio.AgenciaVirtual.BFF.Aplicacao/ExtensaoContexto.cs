@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using Microsoft.AspNetCore.Http;
 using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
 using Seldavio.AgenciaVirtual.BFF.Dominio.Enums;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
@@ -23,12 +25,18 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
                 .ToList();
         }
 
-        public static int RegistrarAtendimento(this AgenciaVirtualContexto contexto, Atendimento atendimento)
+        public static int RegistrarAtendimento(this AgenciaVirtualContexto contexto, Atendimento atendimento, IEnumerable<IFormFile> arquivos = null)
         {
             atendimento.CodigoConsumidor ??= DadosTokenHelper.Dados().CodigoConsumidor;
             atendimento.DataAbertura = DateTime.UtcNow;
             atendimento.Situacao = SituacaoAtendimento.Aberto;
             contexto.Atendimento.Add(atendimento);
+            foreach (var arquivo in arquivos?.Where(a => a != null) ?? Enumerable.Empty<IFormFile>())
+            {
+                using var conteudo = new MemoryStream();
+                arquivo.CopyTo(conteudo);
+                contexto.ArquivoAtendimento.Add(new ArquivoAtendimento { Atendimento = atendimento, Nome = arquivo.FileName, TipoConteudo = arquivo.ContentType, Conteudo = conteudo.ToArray() });
+            }
             contexto.SaveChanges();
 
             return atendimento.Id;

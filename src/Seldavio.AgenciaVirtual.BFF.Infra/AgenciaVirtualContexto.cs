@@ -33,5 +33,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Infra
         public DbSet<DocsIntegracao> DocsIntegracao { get; set; }
         public DbSet<Fatura> Fatura { get; set; }
         public DbSet<FaturaItem> FaturaItem { get; set; }
+        public DbSet<Dominio.Atendimentos.ArquivoAtendimento> ArquivoAtendimento { get; set; }
+        public DbSet<Dominio.Atendimentos.EquipamentoDanificado> EquipamentoDanificado { get; set; }
+        public DbSet<Leitura> Leitura { get; set; }
+        public DbSet<CalendarioLeitura> CalendarioLeitura { get; set; }
     }
 }

@@ -21,5 +21,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
         public string Numero { get; set; }
         public string Complemento { get; set; }
         public int? AtendimentoPai { get; set; }
+        public DateTime? DataOcorrencia { get; set; }
     }
 }

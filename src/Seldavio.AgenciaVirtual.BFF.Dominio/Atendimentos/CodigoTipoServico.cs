@@ -13,5 +13,11 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
         public const int Elogio = 14;
         public const int DenunciaIrregularidade = 15;
         public const int SolicitacaoFornecimento = 16;
+        public const int DanosEletricos = 17;
+        public const int AfericaoDeMedidor = 18;
+        public const int Desligamento = 19;
+        public const int EncerramentoDeContrato = 20;
+        public const int AutoLeitura = 21;
+        public const int IluminacaoPublica = 22;
     }
 }
