@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
+using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
 using Seldavio.AgenciaVirtual.BFF.Infra;
 
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.Atendimentos
@@ -9,10 +10,12 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.Atendimentos
     public class AplicServicos : IAplicServicos
     {
         private readonly AgenciaVirtualContexto _contexto;
+        private readonly IAplicEquipamentos _aplicEquipamentos;
 
-        public AplicServicos(AgenciaVirtualContexto contexto)
+        public AplicServicos(AgenciaVirtualContexto contexto, IAplicEquipamentos aplicEquipamentos)
         {
             _contexto = contexto;
+            _aplicEquipamentos = aplicEquipamentos;
         }
 
         public List<RetServicosDTO> RecuperarServicosSolicitadosHome()
@@ -70,47 +73,94 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.Atendimentos
 
         public RetDadosSalvarDanosEletricosDTO DadosSalvarDanosEletricos(long codigoUc)
         {
-            throw new NotImplementedException();
+            var dados = _contexto.DadosUcConsumidor<RetDadosSalvarDanosEletricosDTO>(codigoUc);
+            dados.Equipamentos = _aplicEquipamentos.BuscarEquipamentos(null, null);
+
+            return dados;
         }
 
         public RetSalvarDanosEletricosDTO SalvarDanosEletricos(SalvarDanosEletricosDTO dto)
         {
-            throw new NotImplementedException();
+            if (!(dto.Equipamentos?.Count > 0))
+            {
+                throw new Exception("Informe os equipamentos danificados.");
+            }
+
+            var atendimento = new Atendimento { CodigoTipoServico = CodigoTipoServico.DanosEletricos, CodigoUc = dto.CodigoUc, DataOcorrencia = dto.DataOcorrencia?.ToUniversalTime(), Telefone = dto.Telefone, Observacao = dto.Observacao };
+            _contexto.EquipamentoDanificado.AddRange(dto.Equipamentos.Select(e => new EquipamentoDanificado { Atendimento = atendimento, CodigoEquipamento = e.CodigoEquipamento, Descricao = e.Descricao }));
+
+            return new RetSalvarDanosEletricosDTO { Protocolo = _contexto.RegistrarAtendimento(atendimento) };
         }
 
         public RetDadosSalvarAfericaoDeMedidorDTO DadosSalvarAfericaoDeMedidor(long codigoUc)
         {
-            throw new NotImplementedException();
+            var dados = _contexto.DadosUcConsumidor<RetDadosSalvarAfericaoDeMedidorDTO>(codigoUc);
+            dados.Valor = ValorAfericao();
+
+            return dados;
         }
 
         public RetSalvarAfericaoDeMedidorDTO SalvarAfericaoDeMedidor(SalvarAfericaoDeMedidorDTO dto)
         {
-            throw new NotImplementedException();
+            return new RetSalvarAfericaoDeMedidorDTO
+            {
+                Protocolo = _contexto.RegistrarAtendimento(CodigoTipoServico.AfericaoDeMedidor, dto.CodigoUc, dto.Telefone, dto.Observacao),
+                Valor = ValorAfericao()
+            };
         }
 
         public RetDadosSalvarAutoLeituraDTO DadosSalvarAutoLeitura(long codigoUc)
         {
-            throw new NotImplementedException();
+            var hoje = DateOnly.FromDateTime(DateTime.Today);
+            var grupo = _contexto.Uc.Find(codigoUc)?.CodigoGrupoFaturamento;
+            var datas = _contexto.CalendarioLeitura.Where(c => c.CodigoGrupoFaturamento == grupo).Select(c => (DateOnly?)c.DataLeitura);
+
+            return new RetDadosSalvarAutoLeituraDTO
+            {
+                UltimaLeitura = UltimaLeitura(codigoUc),
+                InicioJanelaLeitura = datas.Where(d => d < hoje).Max(),
+                FimJanelaLeitura = datas.Where(d => d >= hoje).Min()
+            };
         }
 
         public RetSalvarAutoLeituraDTO SalvarAutoLeitura(SalvarAutoLeituraDTO dto)
         {
-            throw new NotImplementedException();
+            if (dto.Leitura < UltimaLeitura(dto.CodigoUc)?.Valor)
+            {
+                throw new Exception("A leitura informada é menor que a última leitura.");
+            }
+
+            _contexto.Leitura.Add(new Leitura { CodigoUc = dto.CodigoUc, Data = DateTime.UtcNow, Valor = dto.Leitura, AutoLeitura = true });
+
+            return new RetSalvarAutoLeituraDTO { Protocolo = _contexto.RegistrarAtendimento(new Atendimento { CodigoTipoServico = CodigoTipoServico.AutoLeitura, CodigoUc = dto.CodigoUc }, new[] { dto.Foto }) };
         }
 
         public RetDadosSalvarIluminacaoPublicaDTO DadosSalvarIluminacaoPublica(long codigoUc)
         {
-            throw new NotImplementedException();
+            return _contexto.DadosUcConsumidor<RetDadosSalvarIluminacaoPublicaDTO>(codigoUc);
         }
 
         public RetSalvarIluminacaoPublicaDTO SalvarIluminacaoPublica(SalvarIluminacaoPublicaDTO dto)
         {
-            throw new NotImplementedException();
+            var atendimento = dto.ComoAtendimento(CodigoTipoServico.IluminacaoPublica);
+            atendimento.CodigoUc = dto.CodigoUc > 0 ? dto.CodigoUc : null;
+
+            return new RetSalvarIluminacaoPublicaDTO { Protocolo = _contexto.RegistrarAtendimento(atendimento) };
         }
 
         public RetServicosSolicitadosDTO RecuperarAtendimentosFilho(int atendimentoPai)
         {
             return new RetServicosSolicitadosDTO { Servicos = _contexto.AtendimentosDoUsuario().Where(a => a.AtendimentoPai == atendimentoPai).ComoServicos(_contexto).ToList() };
+        }
+
+        private decimal? ValorAfericao()
+        {
+            return _contexto.TipoServico.Where(t => t.Codigo == CodigoTipoServico.AfericaoDeMedidor).Select(t => t.Valor).FirstOrDefault();
+        }
+
+        private Leitura UltimaLeitura(long codigoUc)
+        {
+            return _contexto.Leitura.Where(l => l.CodigoUc == codigoUc).OrderByDescending(l => l.Data).FirstOrDefault();
         }
     }
 }

@@ -1,6 +1,9 @@
+using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
-    public class RetDadosSalvarAfericaoDeMedidorDTO
+    public class RetDadosSalvarAfericaoDeMedidorDTO : DadosUcConsumidor
     {
+        public decimal? Valor { get; set; }
     }
 }

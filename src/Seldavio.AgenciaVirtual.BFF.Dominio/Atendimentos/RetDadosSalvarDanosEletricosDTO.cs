@@ -1,6 +1,10 @@
+using System.Collections.Generic;
+using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
-    public class RetDadosSalvarDanosEletricosDTO
+    public class RetDadosSalvarDanosEletricosDTO : DadosUcConsumidor
     {
+        public List<Equipamento> Equipamentos { get; set; }
     }
 }

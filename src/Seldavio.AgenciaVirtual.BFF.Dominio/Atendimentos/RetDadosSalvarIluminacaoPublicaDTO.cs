@@ -1,6 +1,8 @@
+using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
-    public class RetDadosSalvarIluminacaoPublicaDTO
+    public class RetDadosSalvarIluminacaoPublicaDTO : DadosUcConsumidor
     {
     }
 }

@@ -1,6 +1,6 @@
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
-    public class SalvarIluminacaoPublicaDTO
+    public class SalvarIluminacaoPublicaDTO : AtendimentoComEnderecoDTO
     {
         public long? CodigoUc { get; set; }
     }

@@ -1,7 +1,6 @@
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral.Desligamentos
 {
-    public class InserirEncerramentoDeContratoDTO
+    public class InserirEncerramentoDeContratoDTO : InserirDesligamentoDTO
     {
-        public long CodigoUc { get; set; }
     }
 }
