@@ -22,10 +22,10 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             _fabrica.Inserir(Enumerable.Range(1, 4).Where(c => _fabrica.Consultar(x => x.TipoServico.Find(c)) == null).Select(c => new TipoServico { Codigo = c, Descricao = "Tipo " + c }).ToArray());
         }
 
-        private static async Task<JsonElement> Chamar(HttpClient cliente, string rota, object corpo = null)
+        internal static async Task<JsonElement> Chamar(HttpClient cliente, string rota, object corpo = null)
         {
             rota = "/api/Servicos/" + rota;
-            var json = await FabricaApi.Ler(corpo == null ? await cliente.GetAsync(rota) : await cliente.PostAsJsonAsync(rota, corpo));
+            var json = await FabricaApi.Ler(corpo == null ? await cliente.GetAsync(rota) : await cliente.PostAsync(rota, corpo as HttpContent ?? JsonContent.Create(corpo)));
             return json.GetProperty(json.GetProperty("sucesso").GetBoolean() ? "dados" : "mensagem");
         }
 
