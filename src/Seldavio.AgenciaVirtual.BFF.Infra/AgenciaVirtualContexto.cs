@@ -1,5 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Seldavio.AgenciaVirtual.BFF.Dominio;
+using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
 
 namespace Seldavio.AgenciaVirtual.BFF.Infra
@@ -15,7 +16,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Infra
         public DbSet<Uc> Uc { get; set; }
         public DbSet<ParamComOutros> ParamComOutros { get; set; }
         public DbSet<TipoServico> TipoServico { get; set; }
-        public DbSet<Dominio.Atendimentos.Atendimento> Atendimento { get; set; }
+        public DbSet<Atendimento> Atendimento { get; set; }
         public DbSet<Regiao> Regiao { get; set; }
         public DbSet<Bairros> Bairros { get; set; }
         public DbSet<Rua> Rua { get; set; }
@@ -36,5 +37,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Infra
         public DbSet<UcMicrogeracao> UcMicrogeracao { get; set; }
         public DbSet<MicrogeracaoMensal> MicrogeracaoMensal { get; set; }
         public DbSet<MicrogeracaoRateio> MicrogeracaoRateio { get; set; }
+        public DbSet<ArquivoAtendimento> ArquivoAtendimento { get; set; }
+        public DbSet<EquipamentoDanificado> EquipamentoDanificado { get; set; }
+        public DbSet<Leitura> Leitura { get; set; }
+        public DbSet<CalendarioLeitura> CalendarioLeitura { get; set; }
     }
 }
