@@ -2,5 +2,6 @@ namespace ApiSeldavio.AgenciaVirtual.BFF.Api.Controller.AppConsumidor
 {
     public enum DebitosTipoFaturaMobile
     {
+        Fatura = 1
     }
 }

@@ -40,6 +40,25 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
                 .ToList();
         }
 
+        public static RetDadosInfoConsumoHistorico InfoConsumo(this AgenciaVirtualContexto contexto, long codigoUc, int meses)
+        {
+            var consumos = contexto.HistoricoConsumo(codigoUc, meses).Select(h => h.ConsumoKwh).DefaultIfEmpty().ToList();
+
+            return new RetDadosInfoConsumoHistorico
+            {
+                MediaConsumo = Math.Round(consumos.Average(), 2),
+                MaiorConsumo = consumos.Max(),
+                MenorConsumo = consumos.Min(),
+                ConsumoUltimaFatura = consumos.Last()
+            };
+        }
+
+        public static FaturasEmAbertoDTO DadosFaturasEmAberto(this AgenciaVirtualContexto contexto, long codigoUc)
+        {
+            var faturas = contexto.FaturasEmAberto(codigoUc).Dados<ListaFaturasImpressaoDTO>().ToList();
+            return new FaturasEmAbertoDTO { Faturas = faturas, ValorTotal = faturas.Sum(f => f.Valor) };
+        }
+
         public static IQueryable<T> Dados<T>(this IQueryable<Fatura> faturas) where T : DadosFaturaDTO, new()
         {
             return faturas.Select(f => new T
@@ -69,6 +88,11 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
         public static string LinkRelatorio(this IConfiguration configuracao, string relatorio, string parametros)
         {
             return $"{configuracao["ServidorRelatorios:Url"]}/{relatorio}?{parametros}";
+        }
+
+        public static string LinkPdfFatura(this IConfiguration configuracao, long codigoUc, int codigoFatura, string relatorio = "Fatura")
+        {
+            return configuracao.LinkRelatorio(relatorio, $"codigoUc={codigoUc}&codigoFatura={codigoFatura}");
         }
     }
 }

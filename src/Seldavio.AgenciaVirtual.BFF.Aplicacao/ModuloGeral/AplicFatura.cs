@@ -35,15 +35,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 
         public RetDadosInfoConsumoHistorico RecuperarDadosInfoConsumoHistorico(long codigoUc)
         {
-            var consumos = _contexto.HistoricoConsumo(codigoUc, 12).Select(h => h.ConsumoKwh).DefaultIfEmpty().ToList();
-
-            return new RetDadosInfoConsumoHistorico
-            {
-                MediaConsumo = Math.Round(consumos.Average(), 2),
-                MaiorConsumo = consumos.Max(),
-                MenorConsumo = consumos.Min(),
-                ConsumoUltimaFatura = consumos.Last()
-            };
+            return _contexto.InfoConsumo(codigoUc, 12);
         }
 
         public RetDadosDetalheFatura RecuperaDetalhesFatura(int codigoFatura)
@@ -77,17 +69,17 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 
         public List<DadosRecuperarHistoricoFaturaConsumoDTO> RecuperarHistoricoFaturaConsumoPorAnos(long codigoUc, int quantAnos)
         {
-            throw new NotImplementedException();
+            return _contexto.HistoricoConsumo(codigoUc, quantAnos * 12);
         }
 
         public List<DadosRecuperarFaturasPorAnoDTO> RecuperarFaturasPorAnoMobile(int quantAnos, long codigoUc)
         {
-            throw new NotImplementedException();
+            return _contexto.FaturasDosAnos(codigoUc, DateTime.Today.Year + 1 - quantAnos, DateTime.Today.Year);
         }
 
         public FaturasEmAbertoDTO RecuperarFaturasAbertasMobile(long codigoUc)
         {
-            throw new NotImplementedException();
+            return _contexto.DadosFaturasEmAberto(codigoUc);
         }
 
         private T Detalhes<T>(IQueryable<Fatura> faturas) where T : RetDadosDetalheFatura, new()

@@ -30,8 +30,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 
         public FaturasEmAbertoDTO MontaDadosFaturasEmAberto(long codigoUc)
         {
-            var faturas = MontaDadosFaturasEmAberto2ViaRapida(codigoUc);
-            return new FaturasEmAbertoDTO { Faturas = faturas, ValorTotal = faturas.Sum(f => f.Valor) };
+            return _contexto.DadosFaturasEmAberto(codigoUc);
         }
 
         public ListaFaturasImpressaoDTO RecuperarUltimaFaturaPaga(long codigoUc)
@@ -89,7 +88,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
         public List<Dados2ViaFaturaVencimentoELinkPdfDTO> Recuperar2ViaFaturaVencimentoELinkPdf(long codigoUc)
         {
             var faturas = _contexto.FaturasEmAberto(codigoUc).Dados<Dados2ViaFaturaVencimentoELinkPdfDTO>().ToList();
-            faturas.ForEach(f => f.LinkPdf = LinkPdf(codigoUc, f.CodigoFatura));
+            faturas.ForEach(f => f.LinkPdf = _configuracao.LinkPdfFatura(codigoUc, f.CodigoFatura));
             return faturas;
         }
 
@@ -106,7 +105,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
                 throw new Exception("Fatura não encontrada.");
             }
 
-            return LinkPdf(codigoUc, codigoFatura);
+            return _configuracao.LinkPdfFatura(codigoUc, codigoFatura);
         }
 
         public string RecuperarLinkPagtoFlexpag(long codigoUc)
@@ -150,11 +149,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
         private Uc BuscarUc(long codigoUc)
         {
             return _contexto.Uc.Find(codigoUc) ?? throw new Exception("UC não encontrada.");
-        }
-
-        private string LinkPdf(long codigoUc, int codigoFatura)
-        {
-            return _configuracao.LinkRelatorio("Fatura", $"codigoUc={codigoUc}&codigoFatura={codigoFatura}");
         }
 
         private string[] ValidarToken(string tokenDecode, int campos)

@@ -6,7 +6,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.FaturasMobiles
     public interface IAplicFaturaMobile
     {
         RetCodigoDeBarraMobileDTO RecuperarCodigoDeBarraMobile(Enum tipoFatura, int codigoFatura, int? codigoSequencial);
-        string RecuperarPdfFaturaMobile(long codigoUc, int codigoFatura);
-        string RecuperarPdfBarraMobile(long codigoUc, int codigoFatura);
+        byte[] RecuperarPdfFaturaMobile(long codigoUc, int codigoFatura);
+        byte[] RecuperarPdfBarraMobile(long codigoUc, int codigoFatura);
     }
 }

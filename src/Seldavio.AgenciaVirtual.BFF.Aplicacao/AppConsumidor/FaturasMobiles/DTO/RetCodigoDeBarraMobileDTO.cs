@@ -1,6 +1,8 @@
+using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.FaturasMobiles.DTO
 {
-    public class RetCodigoDeBarraMobileDTO
+    public class RetCodigoDeBarraMobileDTO : DadosFaturaDTO
     {
     }
 }
