@@ -1,10 +1,19 @@
 using System;
+using System.Linq;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+using Seldavio.AgenciaVirtual.BFF.Infra;
 
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 {
     public class AplicUc : IAplicUc
     {
+        private readonly AgenciaVirtualContexto _contexto;
+
+        public AplicUc(AgenciaVirtualContexto contexto)
+        {
+            _contexto = contexto;
+        }
+
         public DadosUcConsumidor BuscarProprietarioUC(long codigoUc)
         {
             throw new NotImplementedException();
@@ -12,7 +21,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 
         public bool VerificaTipoMedQh(long codigoUc)
         {
-            throw new NotImplementedException();
+            return _contexto.Uc.Any(u => u.Codigo == codigoUc && u.TipoMedicao == "QH");
         }
 
         public byte[] BuscaAvisosComFaturasAbertas(int codigoConsumidor)

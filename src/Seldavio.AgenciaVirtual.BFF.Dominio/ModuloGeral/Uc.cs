@@ -17,5 +17,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
         public int CodigoSubClasse { get; set; }
         public int CodigoGrupoFaturamento { get; set; }
         public string EmailEnvioDigital { get; set; }
+        public string TipoMedicao { get; set; }
     }
 }
