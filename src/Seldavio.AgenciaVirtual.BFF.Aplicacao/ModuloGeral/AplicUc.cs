@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
 using Seldavio.AgenciaVirtual.BFF.Infra;
 
@@ -20,7 +21,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 
         public bool VerificaTipoMedQh(long codigoUc)
         {
-            throw new NotImplementedException();
+            return _contexto.Uc.Any(u => u.Codigo == codigoUc && u.TipoMedicao == "QH");
         }
 
         public byte[] BuscaAvisosComFaturasAbertas(int codigoConsumidor)

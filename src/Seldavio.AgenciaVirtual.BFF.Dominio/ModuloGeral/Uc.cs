@@ -18,5 +18,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
         public int CodigoGrupoFaturamento { get; set; }
         public string EmailEnvioDigital { get; set; }
         public string NumeroMedidor { get; set; }
+        public string TipoMedicao { get; set; }
     }
 }
