@@ -1,18 +1,42 @@
 using System;
+using System.Linq;
+using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
+using Seldavio.AgenciaVirtual.BFF.Dominio.Enums;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+using Seldavio.AgenciaVirtual.BFF.Infra;
 
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 {
     public class AplicCrmTrocaTitularidade : IAplicCrmTrocaTitularidade
     {
-        public void TrocarTitularidade(SalvarCrmTrocaTitularidade dto)
+        private readonly AgenciaVirtualContexto _contexto;
+        private readonly IAplicServicos _aplicServicos;
+
+        public AplicCrmTrocaTitularidade(AgenciaVirtualContexto contexto, IAplicServicos aplicServicos)
         {
-            throw new NotImplementedException();
+            _contexto = contexto;
+            _aplicServicos = aplicServicos;
         }
 
-        public SalvarCrmTrocaTitularidade VerificarUcTrocaTitularidade(long codigoUc)
+        public void TrocarTitularidade(SalvarCrmTrocaTitularidade dto)
         {
-            throw new NotImplementedException();
+            if (!VerificarUcTrocaTitularidade(dto.CodigoUc))
+            {
+                throw new Exception("Já existe uma troca de titularidade em andamento para esta UC.");
+            }
+
+            _aplicServicos.SalvarAutoLeitura(new SalvarAutoLeituraDTO { CodigoUc = dto.CodigoUc, Leitura = dto.Leitura });
+            _contexto.RegistrarAtendimento(new Atendimento { CodigoTipoServico = CodigoTipoServico.TrocaTitularidade, CodigoUc = dto.CodigoUc, Email = DadosTokenHelper.Dados().Email, Telefone = dto.Telefone, Observacao = dto.Observacao });
+        }
+
+        public bool VerificarUcTrocaTitularidade(long codigoUc)
+        {
+            if (_contexto.Uc.Find(codigoUc) == null)
+            {
+                throw new Exception("UC não encontrada.");
+            }
+
+            return !_contexto.Atendimento.Any(a => a.CodigoUc == codigoUc && a.CodigoTipoServico == CodigoTipoServico.TrocaTitularidade && a.Situacao <= SituacaoAtendimento.EmAndamento);
         }
     }
 }

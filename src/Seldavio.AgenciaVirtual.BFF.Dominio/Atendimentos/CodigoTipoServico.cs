@@ -19,5 +19,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
         public const int EncerramentoDeContrato = 20;
         public const int AutoLeitura = 21;
         public const int IluminacaoPublica = 22;
+        public const int TrocaTitularidade = 23;
     }
 }

@@ -3,6 +3,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
     public interface IAplicCrmTrocaTitularidade
     {
         void TrocarTitularidade(SalvarCrmTrocaTitularidade dto);
-        SalvarCrmTrocaTitularidade VerificarUcTrocaTitularidade(long codigoUc);
+        bool VerificarUcTrocaTitularidade(long codigoUc);
     }
 }
