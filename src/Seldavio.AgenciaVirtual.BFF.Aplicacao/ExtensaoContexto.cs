@@ -17,10 +17,15 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
             return contexto.Consumidor.FirstOrDefault(c => c.Inscricao == inscricao);
         }
 
+        public static IQueryable<Uc> UcsDoTitular(this AgenciaVirtualContexto contexto, string inscricao)
+        {
+            return contexto.Uc.Where(u => contexto.Consumidor.Any(c => c.Codigo == u.CodigoConsumidor && c.Inscricao == inscricao));
+        }
+
         public static List<Uc> UcsDaInscricao(this AgenciaVirtualContexto contexto, string inscricao)
         {
-            return contexto.Uc
-                .Where(u => contexto.Consumidor.Any(c => c.Codigo == u.CodigoConsumidor && c.Inscricao == inscricao))
+            return contexto.UcsDoTitular(inscricao)
+                .Union(contexto.Uc.Where(u => contexto.UcAdicionada.Any(a => a.Inscricao == inscricao && a.CodigoUc == u.Codigo)))
                 .OrderBy(u => u.Codigo)
                 .ToList();
         }

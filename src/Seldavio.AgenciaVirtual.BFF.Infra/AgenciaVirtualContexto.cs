@@ -41,5 +41,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Infra
         public DbSet<EquipamentoDanificado> EquipamentoDanificado { get; set; }
         public DbSet<Leitura> Leitura { get; set; }
         public DbSet<CalendarioLeitura> CalendarioLeitura { get; set; }
+        public DbSet<UcAdicionada> UcAdicionada { get; set; }
     }
 }

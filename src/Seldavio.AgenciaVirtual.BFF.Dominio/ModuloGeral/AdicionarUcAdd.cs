@@ -2,5 +2,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
     public class AdicionarUcAdd
     {
+        public string Inscricao { get; set; }
+        public long CodigoUc { get; set; }
     }
 }
