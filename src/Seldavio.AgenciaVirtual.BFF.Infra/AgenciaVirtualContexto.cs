@@ -42,5 +42,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Infra
         public DbSet<Leitura> Leitura { get; set; }
         public DbSet<CalendarioLeitura> CalendarioLeitura { get; set; }
         public DbSet<UcAdicionada> UcAdicionada { get; set; }
+        public DbSet<ConvenioUc> ConvenioUc { get; set; }
     }
 }

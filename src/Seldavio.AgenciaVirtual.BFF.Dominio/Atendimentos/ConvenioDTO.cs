@@ -2,5 +2,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
     public class ConvenioDTO
     {
+        public int Id { get; set; }
+        public string Descricao { get; set; }
+        public decimal Valor { get; set; }
+        public bool Ativo { get; set; }
     }
 }

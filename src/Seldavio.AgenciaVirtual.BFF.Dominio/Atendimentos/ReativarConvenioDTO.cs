@@ -2,5 +2,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
     public class ReativarConvenioDTO
     {
+        public int Id { get; set; }
     }
 }
