@@ -41,5 +41,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Infra
         public DbSet<EquipamentoDanificado> EquipamentoDanificado { get; set; }
         public DbSet<Leitura> Leitura { get; set; }
         public DbSet<CalendarioLeitura> CalendarioLeitura { get; set; }
+        public DbSet<UcAdicionada> UcAdicionada { get; set; }
+        public DbSet<ConvenioUc> ConvenioUc { get; set; }
     }
 }
