@@ -119,6 +119,12 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             return (await Ler(resposta)).GetProperty("token").GetString();
         }
 
+        public static async Task<JsonElement> Resposta(HttpClient cliente, string rota, object corpo = null)
+        {
+            var json = await Ler(corpo == null ? await cliente.GetAsync(rota) : await cliente.PostAsync(rota, corpo as HttpContent ?? JsonContent.Create(corpo)));
+            return json.GetProperty(json.GetProperty("sucesso").GetBoolean() ? "dados" : "mensagem");
+        }
+
         public static async Task<JsonElement> Ler(HttpResponseMessage resposta)
         {
             return await resposta.Content.ReadFromJsonAsync<JsonElement>();

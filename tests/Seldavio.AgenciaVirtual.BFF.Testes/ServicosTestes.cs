@@ -24,9 +24,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
 
         internal static async Task<JsonElement> Chamar(HttpClient cliente, string rota, object corpo = null)
         {
-            rota = "/api/Servicos/" + rota;
-            var json = await FabricaApi.Ler(corpo == null ? await cliente.GetAsync(rota) : await cliente.PostAsync(rota, corpo as HttpContent ?? JsonContent.Create(corpo)));
-            return json.GetProperty(json.GetProperty("sucesso").GetBoolean() ? "dados" : "mensagem");
+            return await FabricaApi.Resposta(cliente, "/api/Servicos/" + rota, corpo);
         }
 
         private Atendimento Ler(JsonElement protocolo)

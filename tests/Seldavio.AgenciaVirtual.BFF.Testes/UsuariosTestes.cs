@@ -1,12 +1,11 @@
 using System;
 using System.Linq;
-using System.Net;
 using System.Net.Http.Json;
-using System.Text;
 using System.Text.Json;
 using System.Threading.Tasks;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
 using Xunit;
+using static Seldavio.AgenciaVirtual.BFF.Testes.FabricaApi;
 
 namespace Seldavio.AgenciaVirtual.BFF.Testes
 {
@@ -20,9 +19,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             _fabrica = fabrica;
         }
 
-        private static JsonElement Claims(string jwt)
+        private static JsonElement Claims(JsonElement token)
         {
-            var corpo = jwt.Split('.')[1].Replace('-', '+').Replace('_', '/');
+            var corpo = token.GetProperty("token").GetString().Split('.')[1].Replace('-', '+').Replace('_', '/');
             return JsonDocument.Parse(Convert.FromBase64String(corpo.PadRight(corpo.Length + (4 - corpo.Length % 4) % 4, '='))).RootElement;
         }
 
@@ -30,23 +29,16 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         public async Task CadastroCriaUsuarioInativoELiberaPeloCodigoEnviado()
         {
             var cliente = _fabrica.Cliente();
-            var email = $"novo{FabricaApi.Codigo()}@exemplo.com";
-            var cadastro = await cliente.PostAsJsonAsync("/api/Usuarios", new { nome = "Novo Cliente", inscricao = FabricaApi.Cpf(), email, senha = "Senha123" });
-            var antes = await FabricaApi.Ler(await cliente.PostAsJsonAsync("/api/Auth", new { login = email, senha = "Senha123" }));
-            var reenvio = await cliente.PostAsJsonAsync("/api/Usuarios/EnviarTokenPorEmail", new { emailInscricao = email });
-            var desconhecido = await cliente.PostAsJsonAsync("/api/Usuarios/EnviarTokenPorEmail", new { emailInscricao = "ninguem@exemplo.com" });
-            var codigoErrado = await cliente.PostAsJsonAsync("/api/Usuarios/ValidarTokenEmail", new { email, token = "abc" });
-            var codigo = await FabricaApi.CodigoEnviado(email);
-            var valido = await cliente.PostAsJsonAsync("/api/Usuarios/ValidarTokenEmail", new { email, token = codigo });
-            var liberado = await cliente.PostAsJsonAsync("/api/Usuarios/LiberarAutenticacao", new { email, token = codigo });
+            var email = $"novo{Codigo()}@exemplo.com";
+            await Resposta(cliente, "/api/Usuarios", new { nome = "Novo", inscricao = Cpf(), email, senha = "Senha123" });
 
-            Assert.Equal(HttpStatusCode.OK, cadastro.StatusCode);
-            Assert.Equal("Credenciais inválidas.", antes.GetProperty("mensagem").GetString());
-            Assert.Equal(HttpStatusCode.OK, reenvio.StatusCode);
-            Assert.Equal(HttpStatusCode.OK, desconhecido.StatusCode);
-            Assert.Equal(HttpStatusCode.BadRequest, codigoErrado.StatusCode);
-            Assert.Equal(HttpStatusCode.OK, valido.StatusCode);
-            Assert.Equal(HttpStatusCode.OK, liberado.StatusCode);
+            Assert.Equal("Credenciais inválidas.", (await Resposta(cliente, "/api/Auth", new { login = email, senha = "Senha123" })).GetString());
+            Assert.Equal(JsonValueKind.Null, (await Resposta(cliente, "/api/Usuarios/EnviarTokenPorEmail", new { emailInscricao = email })).ValueKind);
+            Assert.Equal(JsonValueKind.Null, (await Resposta(cliente, "/api/Usuarios/EnviarTokenPorEmail", new { emailInscricao = "ninguem@exemplo.com" })).ValueKind);
+            Assert.Equal("Código inválido ou expirado.", (await Resposta(cliente, "/api/Usuarios/ValidarTokenEmail", new { email, token = "abc" })).GetString());
+            var codigo = await CodigoEnviado(email);
+            Assert.Equal(JsonValueKind.Null, (await Resposta(cliente, "/api/Usuarios/ValidarTokenEmail", new { email, token = codigo })).ValueKind);
+            Assert.Equal(JsonValueKind.Null, (await Resposta(cliente, "/api/Usuarios/LiberarAutenticacao", new { email, token = codigo })).ValueKind);
             Assert.NotNull(await _fabrica.Logar(email));
         }
 
@@ -54,8 +46,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         public async Task CadastroComCamposInvalidosOuRepetidosDevolveAListaDeErros()
         {
             var existente = _fabrica.CriarUsuario(0);
-            var invalido = await FabricaApi.Ler(await _fabrica.Cliente().PostAsJsonAsync("/api/Usuarios", new { nome = " ", inscricao = "123.456.789-00", email = "sem-arroba", senha = "x" }));
-            var repetido = await FabricaApi.Ler(await _fabrica.Cliente().PostAsJsonAsync("/api/Usuarios", new { nome = "Outro", inscricao = existente.Inscricao, email = existente.Email, senha = "x" }));
+            var invalido = await Ler(await _fabrica.Cliente().PostAsJsonAsync("/api/Usuarios", new { nome = " ", inscricao = "123.456.789-00", email = "sem-arroba", senha = "x" }));
+            var repetido = await Ler(await _fabrica.Cliente().PostAsJsonAsync("/api/Usuarios", new { nome = "Outro", inscricao = existente.Inscricao, email = existente.Email, senha = "x" }));
 
             Assert.Equal(new[] { "Nome", "Inscricao", "Email" }, invalido.GetProperty("erro").EnumerateArray().Select(e => e.GetProperty("campo").GetString()));
             Assert.Equal(new[] { "CPF/CNPJ já cadastrado.", "E-mail já cadastrado." }, repetido.GetProperty("erro").EnumerateArray().Select(e => e.GetProperty("mensagem").GetString()));
@@ -65,21 +57,16 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         public async Task LoginPorDocumentoDaOJwtComAsUcsDoConsumidor()
         {
             var usuario = _fabrica.CriarUsuario();
-            var outro = _fabrica.CriarUsuario(1);
-            var jwt = await _fabrica.Logar(usuario.Inscricao);
-            var ucDeOutro = await FabricaApi.Ler(await _fabrica.Cliente(jwt).GetAsync($"/api/Fatura/RecuperarAnosComFatura/{outro.Ucs[0]}"));
-            var senhaErrada = await FabricaApi.Ler(await _fabrica.Cliente().PostAsJsonAsync("/api/Auth", new { login = usuario.Email, senha = "errada" }));
-            var appSenhaErrada = await FabricaApi.Ler(await _fabrica.Cliente().PostAsJsonAsync("/api/Auth/App", new { login = usuario.Email, senha = "errada" }));
-            var appDesconhecido = await FabricaApi.Ler(await _fabrica.Cliente().PostAsJsonAsync("/api/Auth/App", new { login = "ninguem@exemplo.com", senha = "x" }));
-            var app = await _fabrica.Cliente().PostAsJsonAsync("/api/Auth/App", new { login = usuario.Email, senha = usuario.Senha });
+            var cliente = _fabrica.Cliente();
+            var claims = Claims(await Resposta(cliente, "/api/Auth", new { login = usuario.Inscricao, senha = usuario.Senha }));
 
-            Assert.Equal(usuario.Ucs.Select(u => u.ToString()), Claims(jwt).GetProperty("uc").EnumerateArray().Select(c => c.GetString()));
-            Assert.Equal(usuario.CodigoConsumidor.ToString(), Claims(jwt).GetProperty("codigoConsumidor").GetString());
-            Assert.Equal("UC não pertence ao usuário.", ucDeOutro.GetProperty("mensagem").GetString());
-            Assert.Equal("Credenciais inválidas.", senhaErrada.GetProperty("mensagem").GetString());
-            Assert.Equal("Credenciais inválidas.", appSenhaErrada.GetProperty("mensagem").GetString());
-            Assert.Equal("Credenciais inválidas.", appDesconhecido.GetProperty("mensagem").GetString());
-            Assert.Equal(HttpStatusCode.OK, app.StatusCode);
+            Assert.Equal(usuario.Ucs.Select(u => u.ToString()), claims.GetProperty("uc").EnumerateArray().Select(c => c.GetString()));
+            Assert.Equal(usuario.CodigoConsumidor.ToString(), claims.GetProperty("codigoConsumidor").GetString());
+            Assert.Equal("UC não pertence ao usuário.", (await Resposta(await _fabrica.ClienteLogado(usuario), $"/api/Fatura/RecuperarAnosComFatura/{_fabrica.CriarUsuario(1).Ucs[0]}")).GetString());
+            Assert.Equal("Credenciais inválidas.", (await Resposta(cliente, "/api/Auth", new { login = usuario.Email, senha = "errada" })).GetString());
+            Assert.Equal("Credenciais inválidas.", (await Resposta(cliente, "/api/Auth/App", new { login = usuario.Email, senha = "errada" })).GetString());
+            Assert.Equal("Credenciais inválidas.", (await Resposta(cliente, "/api/Auth/App", new { login = "ninguem@exemplo.com", senha = "x" })).GetString());
+            Assert.Equal(usuario.Ucs.Length, Claims(await Resposta(cliente, "/api/Auth/App", new { login = usuario.Email, senha = usuario.Senha })).GetProperty("uc").GetArrayLength());
         }
 
         [Fact]
@@ -87,30 +74,22 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         {
             var usuario = _fabrica.CriarUsuario();
             var cliente = _fabrica.Cliente();
+            var naoCadastrado = await Ler(await cliente.PostAsJsonAsync("/api/Auth/Social", new { token = await TokenSocial("desconhecido@exemplo.com") }));
 
-            var cadastrado = await cliente.PostAsJsonAsync("/api/Auth/Social", new { token = await FabricaApi.TokenSocial(usuario.Email) });
-            var naoCadastrado = await FabricaApi.Ler(await cliente.PostAsJsonAsync("/api/Auth/Social", new { token = await FabricaApi.TokenSocial("desconhecido@exemplo.com") }));
-            var invalido = await FabricaApi.Ler(await cliente.PostAsJsonAsync("/api/Auth/Social", new { token = "inventado" }));
-
-            Assert.Equal(HttpStatusCode.OK, cadastrado.StatusCode);
+            Assert.Equal(usuario.Ucs.Length, Claims(await Resposta(cliente, "/api/Auth/Social", new { token = await TokenSocial(usuario.Email) })).GetProperty("uc").GetArrayLength());
             Assert.Equal("não cadastrado", naoCadastrado.GetProperty("mensagem").GetString());
             Assert.Equal("desconhecido@exemplo.com", naoCadastrado.GetProperty("dados").GetProperty("retorno").GetString());
-            Assert.Equal("token inválido", invalido.GetProperty("mensagem").GetString());
+            Assert.Equal("token inválido", (await Resposta(cliente, "/api/Auth/Social", new { token = "inventado" })).GetString());
         }
 
         [Fact]
         public async Task ChatBotIdentificaOClientePorDocumentoEUc()
         {
             var usuario = _fabrica.CriarUsuario();
-            var outro = _fabrica.CriarUsuario(1);
             var cliente = _fabrica.Cliente();
 
-            var valido = await FabricaApi.Ler(await cliente.PostAsJsonAsync("/api/Auth/ChatBot", new { inscricao = usuario.Inscricao, codigoUc = usuario.Ucs[1] }));
-            var ucDeOutro = await cliente.PostAsJsonAsync("/api/Auth/ChatBot", new { inscricao = usuario.Inscricao, codigoUc = outro.Ucs[0] });
-
-            var claims = Claims(valido.GetProperty("dados").GetProperty("token").GetString());
-            Assert.Equal(usuario.Ucs.Length, claims.GetProperty("uc").GetArrayLength());
-            Assert.Equal(HttpStatusCode.BadRequest, ucDeOutro.StatusCode);
+            Assert.Equal(usuario.Ucs.Length, Claims(await Resposta(cliente, "/api/Auth/ChatBot", new { inscricao = usuario.Inscricao, codigoUc = usuario.Ucs[1] })).GetProperty("uc").GetArrayLength());
+            Assert.Equal(JsonValueKind.String, (await Resposta(cliente, "/api/Auth/ChatBot", new { inscricao = usuario.Inscricao, codigoUc = _fabrica.CriarUsuario(1).Ucs[0] })).ValueKind);
         }
 
         [Fact]
@@ -118,20 +97,13 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         {
             var usuario = _fabrica.CriarUsuario(0);
             var cliente = _fabrica.Cliente();
-            await cliente.PostAsJsonAsync("/api/Usuarios/EnviarTokenPorEmail", new { emailInscricao = usuario.Inscricao });
-            var codigo = await FabricaApi.CodigoEnviado(usuario.Email);
+            await Resposta(cliente, "/api/Usuarios/EnviarTokenPorEmail", new { emailInscricao = usuario.Inscricao });
 
-            var codigoErrado = await cliente.GetAsync($"/api/Usuarios/ValidarCodigoRedefinicaoSenha/000000x/{usuario.Email}");
-            var validado = await FabricaApi.Ler(await cliente.GetAsync($"/api/Usuarios/ValidarCodigoRedefinicaoSenha/{codigo}/{usuario.Email}"));
-            var token = validado.GetProperty("dados").GetProperty("token").GetString();
-            var redefinida = await cliente.PostAsJsonAsync("/api/Usuarios/RedefinirSenha", new { email = usuario.Email, token, novaSenha = "Nova456" });
-            var tokenReusado = await cliente.PostAsJsonAsync("/api/Usuarios/RedefinirSenha", new { email = usuario.Email, token, novaSenha = "Outra789" });
-            var senhaAntiga = await cliente.PostAsJsonAsync("/api/Auth", new { login = usuario.Email, senha = usuario.Senha });
-
-            Assert.Equal(HttpStatusCode.BadRequest, codigoErrado.StatusCode);
-            Assert.Equal(HttpStatusCode.OK, redefinida.StatusCode);
-            Assert.Equal(HttpStatusCode.BadRequest, tokenReusado.StatusCode);
-            Assert.Equal(HttpStatusCode.BadRequest, senhaAntiga.StatusCode);
+            Assert.Equal("Código inválido ou expirado.", (await Resposta(cliente, $"/api/Usuarios/ValidarCodigoRedefinicaoSenha/000000x/{usuario.Email}")).GetString());
+            var token = (await Resposta(cliente, $"/api/Usuarios/ValidarCodigoRedefinicaoSenha/{await CodigoEnviado(usuario.Email)}/{usuario.Email}")).GetProperty("token").GetString();
+            Assert.Equal(JsonValueKind.Null, (await Resposta(cliente, "/api/Usuarios/RedefinirSenha", new { email = usuario.Email, token, novaSenha = "Nova456" })).ValueKind);
+            Assert.Equal(JsonValueKind.String, (await Resposta(cliente, "/api/Usuarios/RedefinirSenha", new { email = usuario.Email, token, novaSenha = "Outra789" })).ValueKind);
+            Assert.Equal("Credenciais inválidas.", (await Resposta(cliente, "/api/Auth", new { login = usuario.Email, senha = usuario.Senha })).GetString());
             Assert.NotNull(await _fabrica.Logar(usuario.Email, "Nova456"));
         }
 
@@ -140,9 +112,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         {
             var usuario = _fabrica.CriarUsuario(0);
             var id = _fabrica.Consultar(c => c.Usuario.Single(u => u.Email == usuario.Email).Id);
-            var cliente = await _fabrica.ClienteLogado(usuario);
 
-            var corpo = await (await cliente.GetAsync($"/api/Usuarios/{id}")).Content.ReadAsStringAsync();
+            var corpo = await (await (await _fabrica.ClienteLogado(usuario)).GetAsync($"/api/Usuarios/{id}")).Content.ReadAsStringAsync();
 
             Assert.Contains(usuario.Inscricao, corpo);
             Assert.DoesNotContain("senha", corpo, StringComparison.OrdinalIgnoreCase);
@@ -153,12 +124,11 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         {
             var usuario = _fabrica.CriarUsuario(0);
             var cliente = await _fabrica.ClienteLogado(usuario);
-            var novoEmail = $"trocado{FabricaApi.Codigo()}@exemplo.com";
+            var novoEmail = $"trocado{Codigo()}@exemplo.com";
 
-            await cliente.PostAsJsonAsync("/api/Usuarios/EnviarTokenEmailAutenticado", new { novoEmail });
-            var alterado = await cliente.PostAsJsonAsync("/api/Usuarios/AlterarEmail", new { email = usuario.Email, novoEmail, codigo = await FabricaApi.CodigoEnviado(novoEmail) });
+            await Resposta(cliente, "/api/Usuarios/EnviarTokenEmailAutenticado", new { novoEmail });
 
-            Assert.Equal(HttpStatusCode.OK, alterado.StatusCode);
+            Assert.Equal(JsonValueKind.Null, (await Resposta(cliente, "/api/Usuarios/AlterarEmail", new { email = usuario.Email, novoEmail, codigo = await CodigoEnviado(novoEmail) })).ValueKind);
             Assert.NotNull(await _fabrica.Logar(novoEmail));
         }
 
@@ -168,15 +138,12 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             var usuario = _fabrica.CriarUsuario(0);
             _fabrica.Inserir(new ParamComOutros { UrlPoliticaPrivacidade = "https://exemplo.com/privacidade" });
             var cliente = _fabrica.Cliente();
+            var aceite = $"/api/Usuarios/RecuperarAceitePoliticaPrivacidade?emailInscricao={usuario.Email}";
 
-            var antes = await FabricaApi.Ler(await cliente.GetAsync($"/api/Usuarios/RecuperarAceitePoliticaPrivacidade?emailInscricao={usuario.Email}"));
-            await cliente.PostAsJsonAsync("/api/Usuarios/AceitarPoliticaPrivacidade", new { emailInscricao = usuario.Inscricao });
-            var depois = await FabricaApi.Ler(await cliente.GetAsync($"/api/Usuarios/RecuperarAceitePoliticaPrivacidade?emailInscricao={usuario.Email}"));
-            var url = await FabricaApi.Ler(await cliente.GetAsync("/api/PoliticaPrivacidade/RecuperarUrlPoliticaPrivacidade"));
-
-            Assert.Equal(JsonValueKind.Null, antes.GetProperty("dados").ValueKind);
-            Assert.Equal(DateTime.UtcNow.Year, depois.GetProperty("dados").GetDateTime().Year);
-            Assert.StartsWith("https://", url.GetProperty("dados").GetString());
+            Assert.Equal(JsonValueKind.Null, (await Resposta(cliente, aceite)).ValueKind);
+            await Resposta(cliente, "/api/Usuarios/AceitarPoliticaPrivacidade", new { emailInscricao = usuario.Inscricao });
+            Assert.Equal(DateTime.UtcNow.Year, (await Resposta(cliente, aceite)).GetDateTime().Year);
+            Assert.StartsWith("https://", (await Resposta(cliente, "/api/PoliticaPrivacidade/RecuperarUrlPoliticaPrivacidade")).GetString());
         }
 
         [Fact]
@@ -184,29 +151,22 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         {
             var usuario = _fabrica.CriarUsuario();
             var cliente = await _fabrica.ClienteLogado(usuario);
-
-            var dados = (await FabricaApi.Ler(await cliente.GetAsync("/api/Usuarios/Consumidor"))).GetProperty("dados");
-            var existe = await FabricaApi.Ler(await cliente.GetAsync($"/api/Usuarios/ExisteConsumidorPorInscricao?inscricao={usuario.Inscricao}"));
-            var naoExiste = await FabricaApi.Ler(await cliente.GetAsync($"/api/Usuarios/ExisteConsumidorPorInscricao?inscricao={FabricaApi.Cpf()}"));
+            var dados = await Resposta(cliente, "/api/Usuarios/Consumidor");
 
             Assert.Equal(usuario.CodigoConsumidor, dados.GetProperty("consumidor").GetProperty("codigo").GetInt32());
             Assert.Equal(usuario.Ucs, dados.GetProperty("ucs").EnumerateArray().Select(u => u.GetProperty("codigo").GetInt64()));
-            Assert.True(existe.GetProperty("dados").GetBoolean());
-            Assert.False(naoExiste.GetProperty("dados").GetBoolean());
+            Assert.True((await Resposta(cliente, $"/api/Usuarios/ExisteConsumidorPorInscricao?inscricao={usuario.Inscricao}")).GetBoolean());
+            Assert.False((await Resposta(cliente, $"/api/Usuarios/ExisteConsumidorPorInscricao?inscricao={Cpf()}")).GetBoolean());
         }
 
         [Fact]
         public async Task AppRecebeSeuTokenExternoEOsDadosDoLogin()
         {
             var usuario = _fabrica.CriarUsuario();
-            var cliente = await _fabrica.ClienteLogado(usuario);
+            var dados = await Resposta(await _fabrica.ClienteLogado(usuario), "/api/AuthApp/RecuperarDadosLoginApp");
 
-            var token = await FabricaApi.Ler(await _fabrica.CreateClient().GetAsync("/api/TokenExternoApp/RecuperarTokenExternoMobile/9a27a7a8-7f6a-4bb3-b66f-270e4ec1f15e"));
-            var guidDesconhecido = await _fabrica.CreateClient().GetAsync($"/api/TokenExternoApp/RecuperarTokenExternoMobile/{Guid.NewGuid()}");
-            var dados = (await FabricaApi.Ler(await cliente.GetAsync("/api/AuthApp/RecuperarDadosLoginApp"))).GetProperty("dados");
-
-            Assert.Equal("0bd21d7947b000191e42d13ec8c87d9c333d04008dde703e", token.GetProperty("dados").GetString());
-            Assert.Equal(HttpStatusCode.BadRequest, guidDesconhecido.StatusCode);
+            Assert.Equal("0bd21d7947b000191e42d13ec8c87d9c333d04008dde703e", (await Resposta(_fabrica.CreateClient(), "/api/TokenExternoApp/RecuperarTokenExternoMobile/9a27a7a8-7f6a-4bb3-b66f-270e4ec1f15e")).GetString());
+            Assert.Equal("Token externo não encontrado para o guid informado.", (await Resposta(_fabrica.CreateClient(), $"/api/TokenExternoApp/RecuperarTokenExternoMobile/{Guid.NewGuid()}")).GetString());
             Assert.Equal(usuario.Email, dados.GetProperty("email").GetString());
             Assert.Equal(usuario.Ucs.Length, dados.GetProperty("ucs").GetArrayLength());
         }
@@ -214,9 +174,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         [Fact]
         public async Task UltimaEmpresaDoUsuarioLogado()
         {
-            var cliente = await _fabrica.ClienteLogado(_fabrica.CriarUsuario(0));
-
-            var dados = (await FabricaApi.Ler(await cliente.PostAsync("/api/UsuariosUltimaEmpresa/RecuperarUltimaEmpresaUsuario", null))).GetProperty("dados");
+            var dados = await Resposta(await _fabrica.ClienteLogado(_fabrica.CriarUsuario(0)), "/api/UsuariosUltimaEmpresa/RecuperarUltimaEmpresaUsuario", new { });
 
             Assert.Equal(1, dados.GetProperty("idICadEmpresa").GetInt32());
         }
