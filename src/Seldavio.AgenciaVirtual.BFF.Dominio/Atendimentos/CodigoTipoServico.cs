@@ -20,5 +20,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
         public const int AutoLeitura = 21;
         public const int IluminacaoPublica = 22;
         public const int TrocaTitularidade = 23;
+        public const int Religacao = 24;
     }
 }

@@ -1,6 +1,8 @@
+using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ChatBot
 {
-    public class DadosCalendarioLeituraChatBotDTO
+    public class DadosCalendarioLeituraChatBotDTO : RetDadosSalvarAutoLeituraDTO
     {
     }
 }

@@ -1,6 +1,9 @@
+using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ChatBot
 {
-    public class DadosParaReligacaoChatBotDTO
+    public class DadosParaReligacaoChatBotDTO : FaturasEmAbertoDTO
     {
+        public bool Cortada { get; set; }
     }
 }

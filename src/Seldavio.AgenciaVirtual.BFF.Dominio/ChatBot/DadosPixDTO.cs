@@ -1,6 +1,6 @@
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ChatBot
 {
-    public class DadosPixDTO
+    public class DadosPixDTO : DadosRecuperarPixFaturaDTO
     {
     }
 }

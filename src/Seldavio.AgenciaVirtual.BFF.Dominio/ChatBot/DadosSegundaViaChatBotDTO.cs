@@ -1,6 +1,8 @@
+using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ChatBot
 {
-    public class DadosSegundaViaChatBotDTO
+    public class DadosSegundaViaChatBotDTO : Dados2ViaFaturaVencimentoELinkPdfDTO
     {
     }
 }

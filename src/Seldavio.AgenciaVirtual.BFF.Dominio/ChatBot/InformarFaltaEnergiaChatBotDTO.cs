@@ -1,7 +1,8 @@
+using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ChatBot
 {
-    public class InformarFaltaEnergiaChatBotDTO
+    public class InformarFaltaEnergiaChatBotDTO : InformarFaltaEnergiaDTO
     {
-        public long CodigoUc { get; set; }
     }
 }

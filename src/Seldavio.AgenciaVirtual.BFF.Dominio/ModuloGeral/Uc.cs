@@ -19,5 +19,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
         public string EmailEnvioDigital { get; set; }
         public string NumeroMedidor { get; set; }
         public string TipoMedicao { get; set; }
+        public bool Cortada { get; set; }
     }
 }
