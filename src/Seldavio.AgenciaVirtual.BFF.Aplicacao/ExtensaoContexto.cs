@@ -96,7 +96,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
                     DataAbertura = a.DataAbertura,
                     Situacao = a.Situacao,
                     Observacao = a.Observacao,
-                    AtendimentoPai = a.AtendimentoPai
+                    AtendimentoPai = a.AtendimentoPai,
+                    Resultado = a.Resultado,
+                    DataConclusao = a.DataConclusao
                 });
         }
 

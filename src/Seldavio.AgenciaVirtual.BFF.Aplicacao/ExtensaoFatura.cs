@@ -60,7 +60,12 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
 
         public static FaturasEmAbertoDTO DadosFaturasEmAberto(this AgenciaVirtualContexto contexto, long codigoUc)
         {
-            var faturas = contexto.FaturasEmAberto(codigoUc).Dados<ListaFaturasImpressaoDTO>().ToList();
+            return contexto.FaturasEmAberto(codigoUc).DadosFaturasEmAberto();
+        }
+
+        public static FaturasEmAbertoDTO DadosFaturasEmAberto(this IQueryable<Fatura> abertas)
+        {
+            var faturas = abertas.Dados<ListaFaturasImpressaoDTO>().ToList();
             return new FaturasEmAbertoDTO { Faturas = faturas, ValorTotal = faturas.Sum(f => f.Valor) };
         }
 

@@ -43,5 +43,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Infra
         public DbSet<CalendarioLeitura> CalendarioLeitura { get; set; }
         public DbSet<UcAdicionada> UcAdicionada { get; set; }
         public DbSet<ConvenioUc> ConvenioUc { get; set; }
+        public DbSet<VUseDocs> VUseDocs { get; set; }
     }
 }

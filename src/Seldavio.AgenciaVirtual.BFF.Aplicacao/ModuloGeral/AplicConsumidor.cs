@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using Seldavio.AgenciaVirtual.BFF.Dominio;
 using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
 using Seldavio.AgenciaVirtual.BFF.Infra;
@@ -8,10 +11,12 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
     public class AplicConsumidor : IAplicConsumidor
     {
         private readonly AgenciaVirtualContexto _contexto;
+        private readonly IAplicUsuarios _aplicUsuarios;
 
-        public AplicConsumidor(AgenciaVirtualContexto contexto)
+        public AplicConsumidor(AgenciaVirtualContexto contexto, IAplicUsuarios aplicUsuarios)
         {
             _contexto = contexto;
+            _aplicUsuarios = aplicUsuarios;
         }
 
         public InformacoesConsumidorDTO BuscarInformacoesConsumidor()
@@ -27,27 +32,42 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 
         public RetBuscarPerfilUsuarioDTO BuscarPerfilUsuario()
         {
-            throw new NotImplementedException();
+            var informacoes = BuscarInformacoesConsumidor();
+
+            return new RetBuscarPerfilUsuarioDTO
+            {
+                Usuario = _aplicUsuarios.RecuperarUsuario(DadosTokenHelper.Dados().IdUsuario ?? Guid.Empty),
+                Consumidor = informacoes.Consumidor,
+                Ucs = informacoes.Ucs
+            };
         }
 
         public RetBuscarPerfilUsuarioUcDTO BuscarPerfilUsuarioUc(long codigoUc)
         {
-            throw new NotImplementedException();
+            var perfil = _contexto.DadosUcConsumidor<RetBuscarPerfilUsuarioUcDTO>(codigoUc);
+            var uc = perfil.Uc;
+            perfil.Municipio = _contexto.Regiao.Find(uc.CodigoMunicipio)?.Nome;
+            perfil.Bairro = _contexto.Bairros.Find(uc.CodigoBairro)?.Nome;
+            perfil.Rua = _contexto.Rua.Find(uc.CodigoRua)?.Nome;
+            perfil.Classe = _contexto.Classe.Find(uc.CodigoClasse)?.Descricao;
+            perfil.SubClasse = _contexto.SubClasse.Find(uc.CodigoSubClasse)?.Descricao;
+
+            return perfil;
         }
 
         public RetPerfilUsuarioUcCarrosselDTO BuscarPerfilUsuarioUcCarrossel()
         {
-            throw new NotImplementedException();
+            return new RetPerfilUsuarioUcCarrosselDTO { Ucs = DadosTokenHelper.Dados().Ucs.Select(BuscarPerfilUsuarioUc).ToList() };
         }
 
-        public byte[] RecuperarRetornoAfericao()
+        public List<RetServicosDTO> RecuperarRetornoAfericao()
         {
-            throw new NotImplementedException();
+            return _contexto.AtendimentosDoUsuario().Where(a => a.CodigoTipoServico == CodigoTipoServico.AfericaoDeMedidor).ComoServicos(_contexto).ToList();
         }
 
         public int BuscarCodigoConsumidorUsuario()
         {
-            throw new NotImplementedException();
+            return DadosTokenHelper.Dados().CodigoConsumidor ?? throw new Exception("Consumidor não encontrado.");
         }
     }
 }

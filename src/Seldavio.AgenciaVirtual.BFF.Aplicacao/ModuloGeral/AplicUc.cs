@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
 using Seldavio.AgenciaVirtual.BFF.Infra;
@@ -24,9 +23,12 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
             return _contexto.Uc.Any(u => u.Codigo == codigoUc && u.TipoMedicao == "QH");
         }
 
-        public byte[] BuscaAvisosComFaturasAbertas(int codigoConsumidor)
+        public FaturasEmAbertoDTO BuscaAvisosComFaturasAbertas(int codigoConsumidor)
         {
-            throw new NotImplementedException();
+            return _contexto.Fatura
+                .Where(f => f.DataPagamento == null && _contexto.Uc.Any(u => u.Codigo == f.CodigoUc && u.CodigoConsumidor == codigoConsumidor))
+                .OrderBy(f => f.DataVencimento)
+                .DadosFaturasEmAberto();
         }
     }
 }

@@ -22,5 +22,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
         public string Complemento { get; set; }
         public int? AtendimentoPai { get; set; }
         public DateTime? DataOcorrencia { get; set; }
+        public int? DiaVencimento { get; set; }
+        public string Resultado { get; set; }
+        public DateTime? DataConclusao { get; set; }
     }
 }

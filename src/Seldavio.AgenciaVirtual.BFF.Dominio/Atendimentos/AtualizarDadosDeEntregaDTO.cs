@@ -1,6 +1,6 @@
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
-    public class AtualizarDadosDeEntregaDTO
+    public class AtualizarDadosDeEntregaDTO : AtendimentoComEnderecoDTO
     {
         public long CodigoUc { get; set; }
     }

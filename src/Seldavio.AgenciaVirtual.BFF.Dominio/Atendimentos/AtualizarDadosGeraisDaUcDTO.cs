@@ -1,6 +1,6 @@
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
-    public class AtualizarDadosGeraisDaUcDTO
+    public class AtualizarDadosGeraisDaUcDTO : AtendimentoComEnderecoDTO
     {
         public long CodigoUc { get; set; }
     }

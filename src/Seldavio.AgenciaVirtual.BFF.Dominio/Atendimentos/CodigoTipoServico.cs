@@ -21,5 +21,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
         public const int IluminacaoPublica = 22;
         public const int TrocaTitularidade = 23;
         public const int Religacao = 24;
+        public const int AtualizacaoDadosContaEnergia = 25;
+        public const int AtualizacaoDadosGeraisUc = 26;
+        public const int AtualizacaoDadosEntrega = 27;
     }
 }

@@ -13,7 +13,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
         RetImpressaoContratoAneelDTO ImpressaoContratoAneel(ImpressaoContratoAneelDTO dto);
         List<VUseDocs> ListarDocumentos();
         byte[] DownloadDocumento(int codigoDoc);
-        List<RetDiasVencDTO> RecuperarVencimentos(int codigoGrupoFat);
-        PerfilUsuarioSemUc RecuperarPerfilUsuarioSemUc(string email);
+        List<DiasVenc> RecuperarVencimentos(int codigoGrupoFat);
+        RetUsuarioDTO RecuperarPerfilUsuarioSemUc(string email);
     }
 }

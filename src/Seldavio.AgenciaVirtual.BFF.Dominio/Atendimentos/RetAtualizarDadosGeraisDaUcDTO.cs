@@ -2,5 +2,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
     public class RetAtualizarDadosGeraisDaUcDTO
     {
+        public int Protocolo { get; set; }
     }
 }

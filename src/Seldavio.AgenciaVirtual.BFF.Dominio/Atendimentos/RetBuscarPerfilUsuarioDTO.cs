@@ -1,6 +1,9 @@
+using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
+
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
 {
-    public class RetBuscarPerfilUsuarioDTO
+    public class RetBuscarPerfilUsuarioDTO : InformacoesConsumidorDTO
     {
+        public RetUsuarioDTO Usuario { get; set; }
     }
 }

@@ -12,5 +12,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos
         public SituacaoAtendimento Situacao { get; set; }
         public string Observacao { get; set; }
         public int? AtendimentoPai { get; set; }
+        public string Resultado { get; set; }
+        public DateTime? DataConclusao { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
 
 namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
@@ -8,7 +9,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
         RetBuscarPerfilUsuarioDTO BuscarPerfilUsuario();
         RetBuscarPerfilUsuarioUcDTO BuscarPerfilUsuarioUc(long codigoUc);
         RetPerfilUsuarioUcCarrosselDTO BuscarPerfilUsuarioUcCarrossel();
-        byte[] RecuperarRetornoAfericao();
+        List<RetServicosDTO> RecuperarRetornoAfericao();
         int BuscarCodigoConsumidorUsuario();
     }
 }

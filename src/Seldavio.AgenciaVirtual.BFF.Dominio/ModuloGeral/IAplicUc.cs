@@ -4,6 +4,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
     {
         DadosUcConsumidor BuscarProprietarioUC(long codigoUc);
         bool VerificaTipoMedQh(long codigoUc);
-        byte[] BuscaAvisosComFaturasAbertas(int codigoConsumidor);
+        FaturasEmAbertoDTO BuscaAvisosComFaturasAbertas(int codigoConsumidor);
     }
 }
