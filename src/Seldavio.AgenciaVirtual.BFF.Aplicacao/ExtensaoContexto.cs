@@ -71,9 +71,24 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
 
         public static T DadosUcConsumidor<T>(this AgenciaVirtualContexto contexto, long codigoUc) where T : DadosUcConsumidor, new()
         {
-            var uc = contexto.Uc.Find(codigoUc) ?? throw new Exception("UC não encontrada.");
+            var uc = contexto.UcDeCodigo(codigoUc);
 
             return new T { Uc = uc, Consumidor = contexto.Consumidor.Find(uc.CodigoConsumidor) };
+        }
+
+        public static Uc UcDeCodigo(this AgenciaVirtualContexto contexto, long? codigoUc)
+        {
+            return contexto.Uc.FirstOrDefault(u => u.Codigo == codigoUc) ?? throw new Exception("UC não encontrada.");
+        }
+
+        public static IQueryable<DateOnly?> DatasLeitura(this AgenciaVirtualContexto contexto, long codigoUc)
+        {
+            return contexto.CalendarioLeitura.Where(c => contexto.Uc.Any(u => u.Codigo == codigoUc && u.CodigoGrupoFaturamento == c.CodigoGrupoFaturamento)).Select(c => (DateOnly?)c.DataLeitura);
+        }
+
+        public static IQueryable<Atendimento> Abertos(this IQueryable<Atendimento> atendimentos)
+        {
+            return atendimentos.Where(a => a.Situacao <= SituacaoAtendimento.EmAndamento);
         }
 
         public static IQueryable<Atendimento> AtendimentosDoUsuario(this AgenciaVirtualContexto contexto)

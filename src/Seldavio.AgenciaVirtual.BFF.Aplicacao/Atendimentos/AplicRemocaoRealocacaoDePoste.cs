@@ -1,6 +1,5 @@
 using System.Linq;
 using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
-using Seldavio.AgenciaVirtual.BFF.Dominio.Enums;
 using Seldavio.AgenciaVirtual.BFF.Infra;
 
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.Atendimentos
@@ -21,8 +20,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.Atendimentos
 
         public RetDadosMsgRemocaoPostesAvDTO DadosMsgRemocaoPostesAv()
         {
-            var abertos = _contexto.AtendimentosDoUsuario().Where(a => a.CodigoTipoServico == CodigoTipoServico.RemocaoRecolocacaoDePoste
-                && (a.Situacao == SituacaoAtendimento.Aberto || a.Situacao == SituacaoAtendimento.EmAndamento));
+            var abertos = _contexto.AtendimentosDoUsuario().Where(a => a.CodigoTipoServico == CodigoTipoServico.RemocaoRecolocacaoDePoste).Abertos();
 
             return new RetDadosMsgRemocaoPostesAvDTO { Solicitacoes = abertos.ComoServicos(_contexto).ToList() };
         }

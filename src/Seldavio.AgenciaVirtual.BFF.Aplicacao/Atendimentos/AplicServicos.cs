@@ -112,8 +112,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.Atendimentos
         public RetDadosSalvarAutoLeituraDTO DadosSalvarAutoLeitura(long codigoUc)
         {
             var hoje = DateOnly.FromDateTime(DateTime.Today);
-            var grupo = _contexto.Uc.Find(codigoUc)?.CodigoGrupoFaturamento;
-            var datas = _contexto.CalendarioLeitura.Where(c => c.CodigoGrupoFaturamento == grupo).Select(c => (DateOnly?)c.DataLeitura);
+            var datas = _contexto.DatasLeitura(codigoUc);
 
             return new RetDadosSalvarAutoLeituraDTO
             {
