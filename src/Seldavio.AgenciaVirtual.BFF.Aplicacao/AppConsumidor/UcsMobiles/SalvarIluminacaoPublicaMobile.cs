@@ -1,7 +1,8 @@
+using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
+
 namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.UcsMobiles
 {
-    public class SalvarIluminacaoPublicaMobile
+    public class SalvarIluminacaoPublicaMobile : SalvarIluminacaoPublicaDTO
     {
-        public long? CodigoUc { get; set; }
     }
 }

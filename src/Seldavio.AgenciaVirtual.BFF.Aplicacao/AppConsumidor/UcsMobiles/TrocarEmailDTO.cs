@@ -3,5 +3,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.UcsMobiles
     public class TrocarEmailDTO
     {
         public long CodigoUc { get; set; }
+        public string Email { get; set; }
     }
 }
