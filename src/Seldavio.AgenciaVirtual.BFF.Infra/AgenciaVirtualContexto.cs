@@ -44,5 +44,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Infra
         public DbSet<UcAdicionada> UcAdicionada { get; set; }
         public DbSet<ConvenioUc> ConvenioUc { get; set; }
         public DbSet<VUseDocs> VUseDocs { get; set; }
+        public DbSet<DesligamentoProgramado> DesligamentoProgramado { get; set; }
+        public DbSet<IndicadorConjunto> IndicadorConjunto { get; set; }
+        public DbSet<IndicadorUc> IndicadorUc { get; set; }
     }
 }

@@ -20,5 +20,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
         public string NumeroMedidor { get; set; }
         public string TipoMedicao { get; set; }
         public bool Cortada { get; set; }
+        public int CodigoConjunto { get; set; }
     }
 }

@@ -3,5 +3,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral.IndicadoresContinuidad
     public class BuscarIndicadoresContinuidadeDTO
     {
         public long CodigoUc { get; set; }
+        public int Ano { get; set; }
     }
 }
