@@ -71,10 +71,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         [Fact]
         public async Task Religacao()
         {
-            var dados = await Bot("RecuperarDadosParaReligacao?codigoUc=" + _uc);
+            Assert.Matches("cortada\":true.*valorTotal\":10.0}", await Bot("RecuperarDadosParaReligacao?codigoUc=" + _uc));
             await Bot("GerarReligacao", new { codigoUc = _uc });
-
-            Assert.Matches("cortada\":true.*valorTotal\":10.0}", dados);
             Assert.Equal(new[] { 24 }, Tipos());
         }
 

@@ -11,9 +11,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
     public class CrmTestes
     {
         private readonly FabricaApi _fabrica;
-        private readonly UsuarioTeste _u;
+        private readonly UsuarioTeste _u, _o;
         private HttpClient _c;
-        private readonly UsuarioTeste _o;
         private readonly long _outra;
 
         public CrmTestes(FabricaApi fabrica)
@@ -27,7 +26,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
 
         private async Task<string> Chamar(string rota, object corpo = null)
         {
-            return (await ServicosTestes.Chamar(_c, "../" + rota, corpo)).ToString();
+            return (await FabricaApi.Resposta(_c, "/api/" + rota, corpo)).ToString();
         }
 
         [Fact]

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using System.Net.Http;
-using System.Net.Http.Json;
 using System.Text;
+using System.Text.Json;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
@@ -14,8 +14,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
     [Collection("Api")]
     public class FaturasMobileTestes
     {
-        private record R<T>(T Dados);
-
         private static readonly DateOnly Mes = DateOnly.FromDateTime(DateTime.Today.AddDays(1 - DateTime.Today.Day));
         private readonly FabricaApi _fabrica;
         private readonly UsuarioTeste _u;
@@ -30,13 +28,12 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             _uc = _u.Ucs[0];
             fabrica.Inserir(new[] { 12, 0, 0 }.Select((m, i) => new Fatura { Codigo = i > 1 ? _f : Codigo(), CodigoUc = _uc, Referencia = Mes.AddMonths(-m), DataPagamento = i > 1 ? null : Mes, Valor = 50, ConsumoKwh = 100 * i + 100, CodigoBarras = "cb" }).ToArray());
             fabrica.Consultar(c => c.Uc.Where(u => u.Codigo == _uc).ExecuteUpdate(s => s.SetProperty(u => u.TipoMedicao, "QH").SetProperty(u => u.CodigoClasse, _c)));
-            _cliente = fabrica.ClienteLogado(_u).GetAwaiter().GetResult();
+            _cliente = fabrica.ClienteLogado(_u).Result;
         }
 
         private async Task<T> Dados<T>(string url, object corpo = null)
         {
-            var resposta = corpo == null ? await _cliente.GetAsync("/api/" + url) : await _cliente.PostAsJsonAsync("/api/" + url, corpo);
-            return (await resposta.Content.ReadFromJsonAsync<R<T>>()).Dados;
+            return (await Resposta(_cliente, "/api/" + url, corpo)).Deserialize<T>(JsonSerializerOptions.Web);
         }
 
         private Task<T> Mobile<T>(string rota, object resto = null)
@@ -47,16 +44,13 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         [Fact]
         public async Task FaturasPorAnosAbertasEHistorico()
         {
-            Assert.Equal(2, (await Mobile<Fatura[]>("RecuperarFaturasPorAnoMobile", 1)).Length);
-            Assert.Equal(50, (await Mobile<FaturasEmAbertoDTO>("RecuperarFaturasAbertasMobile")).ValorTotal);
-            Assert.Equal(600, (await Mobile<Fatura[]>("RecuperarHistoricoFaturaConsumoPorAnos", 2)).Sum(h => h.ConsumoKwh));
+            Assert.Equal((2, 50m, 600), ((await Mobile<Fatura[]>("RecuperarFaturasPorAnoMobile", 1)).Length, (await Mobile<FaturasEmAbertoDTO>("RecuperarFaturasAbertasMobile")).ValorTotal, (await Mobile<Fatura[]>("RecuperarHistoricoFaturaConsumoPorAnos", 2)).Sum(h => h.ConsumoKwh)));
         }
 
         [Fact]
         public async Task CodigoDeBarraEPdfs()
         {
-            Assert.Equal("cb", (await Mobile<Fatura>("RecuperarCodigoDeBarraMobile", "Fatura/" + _f)).CodigoBarras);
-            Assert.Null(await Mobile<Fatura>("RecuperarCodigoDeBarraMobile", "7/" + _f));
+            Assert.Equal(("cb", "Tipo de débito inválido."), ((await Mobile<Fatura>("RecuperarCodigoDeBarraMobile", "Fatura/" + _f)).CodigoBarras, await Mobile<string>("RecuperarCodigoDeBarraMobile", "7/" + _f)));
             Assert.Contains("Relatorio: Fatura", Encoding.ASCII.GetString(await Mobile<byte[]>("RecuperarPdfFaturaMobile", _f)));
             Assert.Contains("Relatorio: CodigoBarrasFatura", Encoding.ASCII.GetString(await Mobile<byte[]>("RecuperarPdfBarraMobile", _f)));
         }
@@ -72,8 +66,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         {
             var url = $"HistoricoConsumo/GetHistoricoDeConsumo/2/{_uc}/";
 
-            Assert.Equal(200, (await Dados<RetDadosInfoConsumoHistorico>(url + _u.CodigoConsumidor)).MediaConsumo);
-            Assert.Null(await Dados<RetDadosInfoConsumoHistorico>(url + Codigo()));
+            Assert.Equal((200d, "UC não pertence ao consumidor informado."), ((await Dados<RetDadosInfoConsumoHistorico>(url + _u.CodigoConsumidor)).MediaConsumo, await Dados<string>(url + Codigo())));
         }
 
         [Fact]
@@ -87,12 +80,10 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             var s = "SimulacaoFaturamento/SimularFaturamento";
             var dados = await Dados<RetDadosSimularFaturamentoDTO>("SimulacaoFaturamento/DadosSimularFaturamento?codigoUc=" + _uc);
             var r = await Dados<RetSimularFaturamentoDTO>(s, new { codigoUc = _uc, equipamentos = new[] { new { codigoEquipamento = e, quantidade = 2, horasDia = 5, dias = 30 } } });
-            var semConsumo = await Dados<RetSimularFaturamentoDTO>(s, new { codigoUc = _uc });
+            var semConsumo = await Dados<string>(s, new { codigoUc = _uc });
             Limpar();
 
-            Assert.Equal((0.85m, 18m), (dados.Tarifa.Total, dados.AliquotaIcms));
-            Assert.Equal((300m, 61.2m, 3.4m, 20.4m, 340m), (r.ConsumoKwh, r.ValorIcms, r.ValorPis, r.ValorCofins, r.ValorTotal));
-            Assert.Null(semConsumo);
+            Assert.Equal((0.85m, 18m, 300m, 61.2m, 3.4m, 20.4m, 340m, "Informe o consumo em kWh ou os equipamentos."), (dados.Tarifa.Total, dados.AliquotaIcms, r.ConsumoKwh, r.ValorIcms, r.ValorPis, r.ValorCofins, r.ValorTotal, semConsumo));
         }
     }
 }

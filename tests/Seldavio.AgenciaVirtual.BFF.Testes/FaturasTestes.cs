@@ -33,7 +33,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             (_uc, _uc2) = (usuario.Ucs[0], usuario.Ucs[1]);
             _f = new[] { 2, 1, 0, 0 }.Select((m, i) => new Fatura { Codigo = FabricaApi.Codigo(), CodigoUc = usuario.Ucs[i / 3], Referencia = mes.AddMonths(-m), DataPagamento = m > 0 ? mes.AddMonths(1 - m) : null, Valor = 100 + i, ConsumoKwh = 200 + 10 * i, Pix = "pix" + i, XmlNf3e = "<NF3e/>" }).ToArray();
             fabrica.Inserir(_f);
-            _cliente = fabrica.ClienteLogado(usuario).GetAwaiter().GetResult();
+            _cliente = fabrica.ClienteLogado(usuario).Result;
         }
 
         private async Task<T> Dados<T>(string url, HttpClient cliente = null)
@@ -52,10 +52,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         {
             var ano = _f[2].Referencia.Year;
 
-            Assert.Equal(ano, (await Dados<int[]>($"{F}RecuperarAnosComFatura/{_uc}"))[0]);
-            Assert.Equal(_f[2].Codigo, (await Dados<DadosFaturaDTO[]>($"{F}RecuperarFaturasPorAno?codigoUc={_uc}&ano={ano}"))[0].CodigoFatura);
             Assert.Equal(new[] { 200, 210, 220 }, (await Dados<Fatura[]>($"{F}RecuperarHistoricoFaturaConsumo60Meses?codigoUc={_uc}")).Select(h => h.ConsumoKwh));
-            Assert.Equal(210, (await Dados<RetDadosInfoConsumoHistorico>($"{F}RecuperarDadosInfoConsumoHistorico?codigoUc={_uc}")).MediaConsumo);
+            Assert.Equal((ano, _f[2].Codigo, 210d), ((await Dados<int[]>($"{F}RecuperarAnosComFatura/{_uc}"))[0], (await Dados<DadosFaturaDTO[]>($"{F}RecuperarFaturasPorAno?codigoUc={_uc}&ano={ano}"))[0].CodigoFatura, (await Dados<RetDadosInfoConsumoHistorico>($"{F}RecuperarDadosInfoConsumoHistorico?codigoUc={_uc}")).MediaConsumo));
         }
 
         [Fact]
@@ -64,20 +62,16 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             _fabrica.Inserir(new FaturaItem { CodigoFatura = _f[2].Codigo, Descricao = "Consumo" });
             var carrossel = await Dados<RetDadosDetalheFaturaCarrosselDTO>($"{F}RecuperaDetalhesFaturaCarrossel?codigoUc={_uc}&anoMesUltimaFatura={_f[1].Referencia:yyyy-MM-dd}");
 
-            Assert.Equal("Consumo", (await Dados<RetDadosDetalheFatura>($"{F}RecuperarDetalhesFatura?codigoFatura={_f[2].Codigo}")).Itens.Single().Descricao);
-            Assert.Equal(new[] { _f[1].Codigo, _f[0].Codigo }, new[] { carrossel.CodigoFatura, carrossel.FaturaAnterior.CodigoFatura });
+            Assert.Equal(("Consumo", _f[1].Codigo, _f[0].Codigo), ((await Dados<RetDadosDetalheFatura>($"{F}RecuperarDetalhesFatura?codigoFatura={_f[2].Codigo}")).Itens.Single().Descricao, carrossel.CodigoFatura, carrossel.FaturaAnterior.CodigoFatura));
         }
 
         [Fact]
         public async Task ImpostoDeRendaSoDeAnoComFaturaPaga()
         {
             var ano = _f[1].DataPagamento.Value.Year;
-            var pdf = await _cliente.PostAsJsonAsync(F + "InformativoImpostoDeRenda", new { codigoUc = _uc, ano });
-            var semPagamento = await _cliente.PostAsJsonAsync(F + "InformativoImpostoDeRenda", new { codigoUc = _uc2, ano });
 
-            Assert.Equal(ano, (await Dados<int[]>($"{F}RecuperarAnosComImposto/{_uc}"))[0]);
-            Assert.Contains($"ano = {ano}", await pdf.Content.ReadAsStringAsync());
-            Assert.Equal(HttpStatusCode.BadRequest, semPagamento.StatusCode);
+            Assert.Contains($"ano = {ano}", await (await _cliente.PostAsJsonAsync(F + "InformativoImpostoDeRenda", new { codigoUc = _uc, ano })).Content.ReadAsStringAsync());
+            Assert.Equal((HttpStatusCode.BadRequest, ano), ((await _cliente.PostAsJsonAsync(F + "InformativoImpostoDeRenda", new { codigoUc = _uc2, ano })).StatusCode, (await Dados<int[]>($"{F}RecuperarAnosComImposto/{_uc}"))[0]));
         }
 
         [Fact]
@@ -86,8 +80,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             var anonimo = _fabrica.Cliente();
             anonimo.DefaultRequestHeaders.Add("TokenRecaptcha", "ok");
 
-            Assert.Equal(102, (await Dados<FaturasEmAbertoDTO>($"{I}RecuperarFaturasEmAberto?codigoUc={_uc}")).ValorTotal);
-            Assert.Equal("pix3", (await Dados<Fatura[]>($"{I}Recuperar2ViaRapida?codigoUc={_uc2}", anonimo)).Single().Pix);
+            Assert.Equal((102m, "pix3"), ((await Dados<FaturasEmAbertoDTO>($"{I}RecuperarFaturasEmAberto?codigoUc={_uc}")).ValorTotal, (await Dados<Fatura[]>($"{I}Recuperar2ViaRapida?codigoUc={_uc2}", anonimo)).Single().Pix));
         }
 
         [Fact]
@@ -95,37 +88,26 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         {
             var ultima = await Dados<DadosRetornoUltimaFaturaUc>($"{I}RecuperarResumoUltimaFaturaUc?codigoUc={_uc}");
 
-            Assert.Equal(_f[1].Codigo, (await Dados<DadosFaturaDTO>($"{I}RecuperarUltimaFaturaPagaUc?codigoUc={_uc}")).CodigoFatura);
-            Assert.Equal((_f[2].Codigo, 1), (ultima.CodigoFatura, ultima.QuantidadeFaturasEmAberto));
-            Assert.Equal(103, (await Dados<Fatura>($"{I}RecuperarDadosFaturaMobile/{_f[3].Codigo}/{_uc2}")).Valor);
+            Assert.Equal((_f[2].Codigo, 1, _f[1].Codigo, 103m), (ultima.CodigoFatura, ultima.QuantidadeFaturasEmAberto, (await Dados<DadosFaturaDTO>($"{I}RecuperarUltimaFaturaPagaUc?codigoUc={_uc}")).CodigoFatura, (await Dados<Fatura>($"{I}RecuperarDadosFaturaMobile/{_f[3].Codigo}/{_uc2}")).Valor));
         }
 
         [Fact]
         public async Task PdfRegistraSegundaViaEXml()
         {
             var fatura = $"codigoUc={_uc}&codigoFatura={_f[2].Codigo}";
-            var pdf = await _cliente.GetStringAsync($"{I}GerarLinkPdfFatura?{fatura}");
-            await _cliente.GetAsync($"{I}GerarLinkPdfFaturaAtendimentoOpcional?{fatura}&gerarAtendimento=false&tipoDoc=1");
-            var alheia = await _cliente.GetAsync($"{I}GerarLinkPdfFatura?codigoUc={_uc}&codigoFatura={_f[3].Codigo}");
 
-            Assert.Contains($"codigoFatura = {_f[2].Codigo}", pdf);
-            Assert.Equal($"Fatura {_f[2].Codigo}", _fabrica.Consultar(c => c.Atendimento.Single(a => a.CodigoUc == _uc).Observacao));
-            Assert.Equal(HttpStatusCode.BadRequest, alheia.StatusCode);
-            Assert.Equal("<NF3e/>", Encoding.UTF8.GetString(await Dados<byte[]>($"{I}RecuperaXmlNf3e?{fatura}")));
+            Assert.Contains($"codigoFatura = {_f[2].Codigo}", await _cliente.GetStringAsync($"{I}GerarLinkPdfFatura?{fatura}"));
+            await _cliente.GetAsync($"{I}GerarLinkPdfFaturaAtendimentoOpcional?{fatura}&gerarAtendimento=false&tipoDoc=1");
+            Assert.Equal((HttpStatusCode.BadRequest, $"Fatura {_f[2].Codigo}", "<NF3e/>"), ((await _cliente.GetAsync($"{I}GerarLinkPdfFatura?codigoUc={_uc}&codigoFatura={_f[3].Codigo}")).StatusCode, _fabrica.Consultar(c => c.Atendimento.Single(a => a.CodigoUc == _uc).Observacao), Encoding.UTF8.GetString(await Dados<byte[]>($"{I}RecuperaXmlNf3e?{fatura}"))));
         }
 
         [Fact]
         public async Task LinksPorEmailSoComTokenAssinado()
         {
             var anonimo = _fabrica.Cliente();
-            var segundaVia = await Dados<Dados2ViaFaturaVencimentoELinkPdfDTO[]>($"{I}Recuperar2ViaFaturaVencimentoELinkPdf/{Token($"{_uc}")}", anonimo);
-            var pdf = await anonimo.GetAsync($"{I}PdfFatura/{Token($"{_uc}:{_f[2].Codigo}")}");
-            var forjado = await anonimo.GetAsync($"{I}Recuperar2ViaFaturaVencimentoELinkPdf/{Token($"{_uc}", $"{_uc2}")}");
-            var alheio = await anonimo.GetAsync($"{I}PdfFatura/{Token($"{_uc}:{_f[3].Codigo}")}");
 
-            Assert.EndsWith($"codigoFatura={_f[2].Codigo}", segundaVia.Single().LinkPdf);
-            Assert.Equal("application/pdf", pdf.Content.Headers.ContentType.MediaType);
-            Assert.Equal(new[] { HttpStatusCode.BadRequest, HttpStatusCode.BadRequest }, new[] { forjado.StatusCode, alheio.StatusCode });
+            Assert.EndsWith($"codigoFatura={_f[2].Codigo}", (await Dados<Dados2ViaFaturaVencimentoELinkPdfDTO[]>($"{I}Recuperar2ViaFaturaVencimentoELinkPdf/{Token($"{_uc}")}", anonimo)).Single().LinkPdf);
+            Assert.Equal(("application/pdf", HttpStatusCode.BadRequest, HttpStatusCode.BadRequest), ((await anonimo.GetAsync($"{I}PdfFatura/{Token($"{_uc}:{_f[2].Codigo}")}")).Content.Headers.ContentType.MediaType, (await anonimo.GetAsync($"{I}Recuperar2ViaFaturaVencimentoELinkPdf/{Token($"{_uc}", $"{_uc2}")}")).StatusCode, (await anonimo.GetAsync($"{I}PdfFatura/{Token($"{_uc}:{_f[3].Codigo}")}")).StatusCode));
         }
 
         [Fact]
@@ -140,11 +122,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         [Fact]
         public async Task EnvioDigital()
         {
-            var antes = await Dados<int>($"{I}VerificaSePossuiEnvioDigital/{_uc}");
+            Assert.Equal(0, await Dados<int>($"{I}VerificaSePossuiEnvioDigital/{_uc}"));
             await _cliente.PostAsJsonAsync(I + "SalvarUcEnvioDigital", new { codigoUc = _uc, email = "Fatura@Exemplo.com" });
-
-            Assert.Equal((0, 1), (antes, await Dados<int>($"{I}VerificaSePossuiEnvioDigital/{_uc}")));
-            Assert.Equal("fatura@exemplo.com", (await Dados<UcEnvioDigitalDTO>($"{I}RecuperarDadosUcEnvioDigital/{_uc}")).Email);
+            Assert.Equal((1, "fatura@exemplo.com"), (await Dados<int>($"{I}VerificaSePossuiEnvioDigital/{_uc}"), (await Dados<UcEnvioDigitalDTO>($"{I}RecuperarDadosUcEnvioDigital/{_uc}")).Email));
         }
     }
 }

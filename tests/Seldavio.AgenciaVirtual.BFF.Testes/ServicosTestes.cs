@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Net.Http;
-using System.Net.Http.Json;
 using System.Text.Json;
 using System.Threading.Tasks;
 using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
@@ -15,10 +14,14 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
     public class ServicosTestes
     {
         private readonly FabricaApi _fabrica;
+        private readonly UsuarioTeste _u;
+        private readonly HttpClient _c;
 
         public ServicosTestes(FabricaApi fabrica)
         {
             _fabrica = fabrica;
+            _u = fabrica.CriarUsuario(2);
+            _c = fabrica.ClienteLogado(_u).Result;
             _fabrica.Inserir(Enumerable.Range(1, 4).Where(c => _fabrica.Consultar(x => x.TipoServico.Find(c)) == null).Select(c => new TipoServico { Codigo = c, Descricao = "Tipo " + c }).ToArray());
         }
 
@@ -39,12 +42,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             return atendimento.Id;
         }
 
-        private async Task<(UsuarioTeste, HttpClient)> Logado(int ucs = 1)
-        {
-            var usuario = _fabrica.CriarUsuario(ucs);
-            return (usuario, await _fabrica.ClienteLogado(usuario));
-        }
-
         private static int[] Protocolos(JsonElement servicos)
         {
             return servicos.EnumerateArray().Select(s => s.GetProperty("protocolo").GetInt32()).ToArray();
@@ -53,101 +50,77 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         [Fact]
         public async Task FaltaDeEnergiaDaUcOuDoEndereco()
         {
-            var (u, c) = await Logado();
             var anonimo = _fabrica.Cliente();
             var endereco = new { codigoMunicipio = 1, codigoRua = 7 };
 
-            var dados = await Chamar(c, "DadosFaltaEnergia");
-            var comUc = Ler(await Chamar(c, "FaltaEnergia", new { codigoUc = u.Ucs[0] }));
+            var comUc = Ler(await Chamar(_c, "FaltaEnergia", new { codigoUc = _u.Ucs[0] }));
 
             Assert.Equal("Confirme que você não é um robô.", (await Chamar(anonimo, "FaltaEnergiaSemUc", endereco)).GetString());
             anonimo.DefaultRequestHeaders.Add("TokenRecaptcha", "ok");
-            Assert.Equal(u.Ucs[0], dados.GetProperty("ucs")[0].GetProperty("codigo").GetInt64());
-            Assert.Equal((u.Ucs[0], u.CodigoConsumidor, 1), (comUc.CodigoUc.Value, comUc.CodigoConsumidor.Value, comUc.CodigoTipoServico));
-            Assert.Equal("Informe o endereço sem energia.", (await Chamar(anonimo, "FaltaEnergiaSemUc", new { })).GetString());
-            Assert.Equal(7, Ler(await Chamar(anonimo, "FaltaEnergiaSemUc", endereco)).CodigoRua);
+            Assert.Equal((_u.Ucs[0], _u.Ucs[0], _u.CodigoConsumidor, 1, "Informe o endereço sem energia.", 7), ((await Chamar(_c, "DadosFaltaEnergia")).GetProperty("ucs")[0].GetProperty("codigo").GetInt64(), comUc.CodigoUc.Value, comUc.CodigoConsumidor.Value, comUc.CodigoTipoServico, (await Chamar(anonimo, "FaltaEnergiaSemUc", new { })).GetString(), Ler(await Chamar(anonimo, "FaltaEnergiaSemUc", endereco)).CodigoRua));
         }
 
         [Fact]
         public async Task PosteAbertoApareceNaHome()
         {
-            var (u, c) = await Logado();
-            Inserir(u.Ucs[0], u.CodigoConsumidor, 3, 2, null, SituacaoAtendimento.Concluido);
+            Inserir(_u.Ucs[0], _u.CodigoConsumidor, 3, 2, null, SituacaoAtendimento.Concluido);
 
-            var protocolo = (await Chamar(c, "RemocaoRecolocacaoDePoste", new { codigoUc = u.Ucs[0] })).GetInt32();
-
-            Assert.Equal(new[] { protocolo }, Protocolos((await Chamar(c, "DadosMsgRemocaoPostesAv")).GetProperty("solicitacoes")));
+            Assert.Equal(new[] { (await Chamar(_c, "RemocaoRecolocacaoDePoste", new { codigoUc = _u.Ucs[0] })).GetInt32() }, Protocolos((await Chamar(_c, "DadosMsgRemocaoPostesAv")).GetProperty("solicitacoes")));
         }
 
         [Fact]
         public async Task ServicosSolicitadosDoUsuarioFiltradosEFilhos()
         {
-            var (u, c) = await Logado(2);
-            var antigo = Inserir(u.Ucs[0], u.CodigoConsumidor, 30, 1, null, SituacaoAtendimento.Concluido);
-            var recente = Inserir(u.Ucs[1], u.CodigoConsumidor, 1);
-            var filho = Inserir(null, u.CodigoConsumidor, 0, 1, antigo);
+            var antigo = Inserir(_u.Ucs[0], _u.CodigoConsumidor, 30, 1, null, SituacaoAtendimento.Concluido);
+            var recente = Inserir(_u.Ucs[1], _u.CodigoConsumidor, 1);
+            var filho = Inserir(null, _u.CodigoConsumidor, 0, 1, antigo);
             Inserir(null, null, 0, 1, antigo);
             Inserir(_fabrica.CriarUsuario(1).Ucs[0], null, 0);
 
-            var home = await Chamar(c, "RecuperarServicosSolicitadosHome");
-            var porUc = await Chamar(c, $"RecuperarServicosSolicitados?codigoUc={u.Ucs[0]}");
-            var abertosAteOntem = await Chamar(c, $"RecuperarServicosSolicitados?situacao=1&dataFinal={DateTime.Now.AddDays(-1):yyyy-MM-dd}");
-            var filhos = await Chamar(c, $"RecuperarAtendimentosFilho/0/{antigo}");
+            var home = await Chamar(_c, "RecuperarServicosSolicitadosHome");
 
             Assert.Equal(new[] { filho, recente, antigo }, Protocolos(home));
             Assert.NotNull(home[0].GetProperty("servico").GetString());
-            Assert.Equal(new[] { antigo }, Protocolos(porUc.GetProperty("servicos")));
-            Assert.Equal(new[] { recente }, Protocolos(abertosAteOntem.GetProperty("servicos")));
-            Assert.Equal(new[] { filho }, Protocolos(filhos.GetProperty("servicos")));
+            Assert.Equal(new[] { antigo }, Protocolos((await Chamar(_c, $"RecuperarServicosSolicitados?codigoUc={_u.Ucs[0]}")).GetProperty("servicos")));
+            Assert.Equal(new[] { recente }, Protocolos((await Chamar(_c, $"RecuperarServicosSolicitados?situacao=1&dataFinal={DateTime.Now.AddDays(-1):yyyy-MM-dd}")).GetProperty("servicos")));
+            Assert.Equal(new[] { filho }, Protocolos((await Chamar(_c, $"RecuperarAtendimentosFilho/0/{antigo}")).GetProperty("servicos")));
         }
 
         [Fact]
         public async Task OutrosServicosSoCobraveis()
         {
-            var (u, c) = await Logado();
             var cobravel = new TipoServico { Codigo = FabricaApi.Codigo(), Cobravel = true, Valor = 30.5m };
             _fabrica.Inserir(cobravel);
 
-            var dados = await Chamar(c, $"DadosSolicitarOutrosServicos?codigoUc={u.Ucs[0]}");
-            var pedido = await Chamar(c, "SolicitarOutrosServicos", new { codigoUc = u.Ucs[0], codigoTipoServico = cobravel.Codigo });
+            var dados = await Chamar(_c, $"DadosSolicitarOutrosServicos?codigoUc={_u.Ucs[0]}");
+            var pedido = await Chamar(_c, "SolicitarOutrosServicos", new { codigoUc = _u.Ucs[0], codigoTipoServico = cobravel.Codigo });
 
-            Assert.Equal(u.Ucs[0], dados.GetProperty("uc").GetProperty("codigo").GetInt64());
             Assert.Contains(cobravel.Codigo, dados.GetProperty("servicos").EnumerateArray().Select(s => s.GetProperty("codigo").GetInt32()));
-            Assert.Equal((30.5m, cobravel.Codigo), (pedido.GetProperty("valor").GetDecimal(), Ler(pedido.GetProperty("protocolo")).CodigoTipoServico));
-            Assert.Equal("Serviço não encontrado.", (await Chamar(c, "SolicitarOutrosServicos", new { codigoTipoServico = 1 })).GetString());
+            Assert.Equal((_u.Ucs[0], 30.5m, cobravel.Codigo, "Serviço não encontrado."), (dados.GetProperty("uc").GetProperty("codigo").GetInt64(), pedido.GetProperty("valor").GetDecimal(), Ler(pedido.GetProperty("protocolo")).CodigoTipoServico, (await Chamar(_c, "SolicitarOutrosServicos", new { codigoTipoServico = 1 })).GetString()));
         }
 
         [Fact]
         public async Task CopiaDeGravacaoEFilhaDaLigacaoDoUsuario()
         {
-            var (u, c) = await Logado();
-            var ligacao = Inserir(u.Ucs[0], u.CodigoConsumidor, 2);
+            var ligacao = Inserir(_u.Ucs[0], _u.CodigoConsumidor, 2);
+            var copia = Ler((await Chamar(_c, "SolicitarCopiaGravacaoTelefonica", new { protocoloLigacao = ligacao })).GetProperty("protocolo"));
 
-            var copia = Ler((await Chamar(c, "SolicitarCopiaGravacaoTelefonica", new { protocoloLigacao = ligacao })).GetProperty("protocolo"));
-
-            Assert.Equal((ligacao, 4), (copia.AtendimentoPai.Value, copia.CodigoTipoServico));
-            Assert.Equal("Protocolo da ligação não encontrado.", (await Chamar(c, "SolicitarCopiaGravacaoTelefonica", new { protocoloLigacao = Inserir(null, null, 2) })).GetString());
+            Assert.Equal((ligacao, 4, "Protocolo da ligação não encontrado."), (copia.AtendimentoPai.Value, copia.CodigoTipoServico, (await Chamar(_c, "SolicitarCopiaGravacaoTelefonica", new { protocoloLigacao = Inserir(null, null, 2) })).GetString()));
         }
 
         [Fact]
         public async Task NiveisDeTensaoRegistraAtendimento()
         {
-            var (u, c) = await Logado();
-
-            var atendimento = Ler(await Chamar(c, "NiveisDeTensao", new { codigoUc = u.Ucs[0] }));
-
-            Assert.Equal((u.Ucs[0], 3), (atendimento.CodigoUc.Value, atendimento.CodigoTipoServico));
+            var atendimento = Ler(await Chamar(_c, "NiveisDeTensao", new { codigoUc = _u.Ucs[0] }));
+            Assert.Equal((_u.Ucs[0], 3), (atendimento.CodigoUc.Value, atendimento.CodigoTipoServico));
         }
 
         [Fact]
         public async Task HistoricoTrazAsUltimasDaUc()
         {
-            var (u, c) = await Logado();
-            var ids = new[] { 3, 1, 2 }.Select(d => Inserir(u.Ucs[0], u.CodigoConsumidor, d)).ToArray();
+            var ids = new[] { 3, 1, 2 }.Select(d => Inserir(_u.Ucs[0], _u.CodigoConsumidor, d)).ToArray();
 
-            var historico = await FabricaApi.Ler(await c.GetAsync($"/api/HistoricoSolicitacoes/GetHistoricoSolicitacoes?qtdServicos=2&codigoUc={u.Ucs[0]}"));
-
-            Assert.Equal(new[] { ids[1], ids[2] }, Protocolos(historico.GetProperty("dados").GetProperty("servicos")));
+            Assert.Equal(new[] { ids[1], ids[2] }, Protocolos((await FabricaApi.Resposta(_c, $"/api/HistoricoSolicitacoes/GetHistoricoSolicitacoes?qtdServicos=2&codigoUc={_u.Ucs[0]}")).GetProperty("servicos")));
         }
     }
 }
