@@ -39,7 +39,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.Atendimentos
         {
             return new RetDadosSolicitarOutrosServicosDTO
             {
-                Uc = _contexto.Uc.Find(codigoUc) ?? throw new Exception("UC não encontrada."),
+                Uc = _contexto.UcDeCodigo(codigoUc),
                 Servicos = _contexto.ServicosCobraveis().ToList()
             };
         }

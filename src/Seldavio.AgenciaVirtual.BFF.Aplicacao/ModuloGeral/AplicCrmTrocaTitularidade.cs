@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Seldavio.AgenciaVirtual.BFF.Dominio.Atendimentos;
-using Seldavio.AgenciaVirtual.BFF.Dominio.Enums;
 using Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral;
 using Seldavio.AgenciaVirtual.BFF.Infra;
 
@@ -31,12 +30,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 
         public bool VerificarUcTrocaTitularidade(long codigoUc)
         {
-            if (_contexto.Uc.Find(codigoUc) == null)
-            {
-                throw new Exception("UC não encontrada.");
-            }
+            _contexto.UcDeCodigo(codigoUc);
 
-            return !_contexto.Atendimento.Any(a => a.CodigoUc == codigoUc && a.CodigoTipoServico == CodigoTipoServico.TrocaTitularidade && a.Situacao <= SituacaoAtendimento.EmAndamento);
+            return !_contexto.Atendimento.Abertos().Any(a => a.CodigoUc == codigoUc && a.CodigoTipoServico == CodigoTipoServico.TrocaTitularidade);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 
         public List<ListaFaturasImpressaoDTO> MontaDadosFaturasEmAberto2ViaRapida(long codigoUc)
         {
-            return _contexto.FaturasEmAberto(codigoUc).Dados<ListaFaturasImpressaoDTO>().ToList();
+            return _contexto.DadosFaturasEmAberto(codigoUc).Faturas;
         }
 
         public FaturasEmAbertoDTO MontaDadosFaturasEmAberto(long codigoUc)
@@ -137,18 +137,13 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
                 throw new Exception("E-mail inválido.");
             }
 
-            BuscarUc(dto.CodigoUc).EmailEnvioDigital = email;
+            _contexto.UcDeCodigo(dto.CodigoUc).EmailEnvioDigital = email;
             _contexto.SaveChanges();
         }
 
         public UcEnvioDigitalDTO RecuperarDadosUcEnvioDigital(UcEnvioDigitalDTO dto)
         {
-            return new UcEnvioDigitalDTO { CodigoUc = dto.CodigoUc, Email = BuscarUc(dto.CodigoUc).EmailEnvioDigital };
-        }
-
-        private Uc BuscarUc(long codigoUc)
-        {
-            return _contexto.Uc.Find(codigoUc) ?? throw new Exception("UC não encontrada.");
+            return new UcEnvioDigitalDTO { CodigoUc = dto.CodigoUc, Email = _contexto.UcDeCodigo(dto.CodigoUc).EmailEnvioDigital };
         }
 
         private string[] ValidarToken(string tokenDecode, int campos)

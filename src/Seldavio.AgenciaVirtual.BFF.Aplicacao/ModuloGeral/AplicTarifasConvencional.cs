@@ -17,7 +17,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
 
         public List<RetTarifasBandeira> BuscarTarifasBandeiras(long codigoUc)
         {
-            var uc = _contexto.Uc.Find(codigoUc) ?? throw new Exception("UC não encontrada.");
+            var uc = _contexto.UcDeCodigo(codigoUc);
             var hoje = DateOnly.FromDateTime(DateTime.Today);
             var tarifa = _contexto.Tarifa.Where(t => t.CodigoClasse == uc.CodigoClasse && t.DataVigencia <= hoje).OrderByDescending(t => t.DataVigencia).FirstOrDefault()
                 ?? throw new Exception("Tarifa da classe da UC não cadastrada.");
