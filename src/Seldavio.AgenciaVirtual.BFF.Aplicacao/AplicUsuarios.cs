@@ -275,7 +275,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
         private Usuario BuscarPorEmailOuInscricao(string emailOuInscricao, bool somenteAtivo = true)
         {
             var email = emailOuInscricao?.Trim().ToLowerInvariant() ?? "";
-            var inscricao = Documento.SomenteDigitos(emailOuInscricao);
+            var inscricao = email.Contains('@') ? "" : Documento.SomenteDigitos(emailOuInscricao);
             var usuario = _contexto.Usuario.FirstOrDefault(u => u.Email == email || (inscricao != "" && u.Inscricao == inscricao));
 
             if (usuario != null && somenteAtivo && !usuario.Ativo)

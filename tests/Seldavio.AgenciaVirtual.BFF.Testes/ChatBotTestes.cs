@@ -37,6 +37,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         [Fact]
         public async Task UcsPeloFone()
         {
+            await Resposta(await _fabrica.ClienteLogado(_u), "/api/UcMobile/TrocarTelefoneMobile", new { codigoUc = _uc, telefone = "(11) 9" + _u.Inscricao[..8] });
             Assert.Contains($"\"codigoUc\":{_uc},", await Bot("RecuperarUCsPeloFone?fone=11-9" + _u.Inscricao[..8]));
         }
 

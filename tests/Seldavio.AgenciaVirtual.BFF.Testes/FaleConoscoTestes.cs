@@ -55,7 +55,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             var anonimo = _fabrica.Cliente();
             anonimo.DefaultRequestHeaders.Add("TokenRecaptcha", "ok");
             var logado = await Resposta(_c, "/api/DenunciaIrregularidade/SalvarDenunciaIrregularidade", new { codigoRua = 5, observacao = "desvio" });
-            var antes = await Resposta(anonimo, "/api/DenunciaIrregularidade/SalvarDenunciaIrregularidadeAntesLogin", new { inscricao = _u.Inscricao, codigoRua = 6 });
+            var antes = await Resposta(anonimo, "/api/DenunciaIrregularidade/SalvarDenunciaIrregularidadeAntesLogin", new { inscricao = _u.Inscricao[..3] + "." + _u.Inscricao[3..], codigoRua = 6 });
 
             Assert.Equal(new[] { 15, 15 }, Tipos());
             Assert.All(new[] { logado, antes }, r => Assert.Equal(_u.CodigoConsumidor, _fabrica.Consultar(x => x.Atendimento.Find(r.GetProperty("numeroAtendimento").GetInt32()).CodigoConsumidor)));

@@ -29,7 +29,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         public async Task CadastroCriaUsuarioInativoELiberaPeloCodigoEnviado()
         {
             var cliente = _fabrica.Cliente();
-            var email = $"novo{Codigo()}@exemplo.com";
+            var email = _fabrica.CriarUsuario(0).Inscricao + "@novo.com";
             await Resposta(cliente, "/api/Usuarios", new { nome = "Novo", inscricao = Cpf(), email, senha = "Senha123" });
 
             Assert.Equal("Credenciais inválidas.", (await Resposta(cliente, "/api/Auth", new { login = email, senha = "Senha123" })).GetString());

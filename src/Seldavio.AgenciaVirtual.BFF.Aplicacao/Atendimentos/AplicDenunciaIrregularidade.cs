@@ -15,7 +15,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.Atendimentos
         public Atendimento SalvarDenunciaIrregularidade(GerarDenunciaIrregularidadeDTO dto)
         {
             var atendimento = dto.ComoAtendimento(CodigoTipoServico.DenunciaIrregularidade);
-            atendimento.CodigoConsumidor = string.IsNullOrEmpty(dto.Inscricao) ? null : _contexto.ConsumidorDaInscricao(dto.Inscricao)?.Codigo;
+            atendimento.CodigoConsumidor = string.IsNullOrEmpty(dto.Inscricao) ? null : _contexto.ConsumidorDaInscricao(Documento.SomenteDigitos(dto.Inscricao))?.Codigo;
             _contexto.RegistrarAtendimento(atendimento);
 
             return atendimento;

@@ -32,7 +32,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.UcsMobiles
 
         public bool TrocarTelefoneMobile(TrocarFoneDTO dto)
         {
-            return AlterarConsumidor(dto.CodigoUc, c => c.Telefone = dto.Telefone);
+            return AlterarConsumidor(dto.CodigoUc, c => c.Telefone = Documento.SomenteDigitos(dto.Telefone));
         }
 
         public bool TrocarEmailMobile(TrocarEmailDTO dto)
