@@ -11,7 +11,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao
     {
         public static IQueryable<Fatura> FaturaDeCodigo(this AgenciaVirtualContexto contexto, int codigoFatura)
         {
-            return contexto.Fatura.Where(f => f.Codigo == codigoFatura);
+            var ucs = DadosTokenHelper.Dados().Ucs;
+            return contexto.Fatura.Where(f => f.Codigo == codigoFatura && ucs.Contains(f.CodigoUc));
         }
 
         public static IQueryable<Fatura> FaturasDaUc(this AgenciaVirtualContexto contexto, long codigoUc)

@@ -61,7 +61,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         public async Task ConvenioCanceladoEReativado()
         {
             var convenio = new ConvenioUc { CodigoUc = _u.Ucs[0], Ativo = true };
-            _fabrica.Inserir(convenio);
+            var alheio = new ConvenioUc { CodigoUc = _outra, Ativo = true };
+            _fabrica.Inserir(convenio, alheio);
             var lista = "ConveniosUc/RecuperarConvenios?codigoUc=" + _u.Ucs[0];
 
             await Chamar("ConveniosUc/CancelarConvenio", new { convenio.Id });
@@ -69,6 +70,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             await Chamar("ConveniosUc/ReativarConvenio", new { convenio.Id });
             Assert.Contains("\"ativo\":true", await Chamar(lista));
             Assert.EndsWith("encontrado.", await Chamar("ConveniosUc/CancelarConvenio", new { id = 0 }));
+            Assert.Equal("UC não pertence ao usuário.", await Chamar("ConveniosUc/CancelarConvenio", new { alheio.Id }));
         }
     }
 }

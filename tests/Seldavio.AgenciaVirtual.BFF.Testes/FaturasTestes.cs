@@ -102,6 +102,18 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
         }
 
         [Fact]
+        public async Task FaturaDeOutroClienteRecusada()
+        {
+            var alheia = new Fatura { Codigo = FabricaApi.Codigo(), CodigoUc = _fabrica.CriarUsuario(1).Ucs[0], XmlNf3e = "<NF3e/>" };
+            _fabrica.Inserir(alheia);
+
+            foreach (var rota in new[] { F + "RecuperarDetalhesFatura?codigoFatura={0}", I + "RecuperarResumoFatura?codigoCodFatura={0}", I + "RecuperaXmlNf3e?codigoUc={1}&codigoFatura={0}", I + "RecuperarPixFatura?codigoUc={1}&codigoFatura={0}", I + "RecuperarDadosFaturaMobile/{0}/{1}" })
+            {
+                Assert.Equal(HttpStatusCode.BadRequest, (await _cliente.GetAsync(string.Format(rota, alheia.Codigo, _uc))).StatusCode);
+            }
+        }
+
+        [Fact]
         public async Task LinksPorEmailSoComTokenAssinado()
         {
             var anonimo = _fabrica.Cliente();

@@ -37,6 +37,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.Atendimentos
         private void Alterar(int id, bool ativo)
         {
             var convenio = _contexto.ConvenioUc.Find(id) ?? throw new Exception("Convênio não encontrado.");
+            DadosTokenHelper.Dados().UCValida(convenio.CodigoUc);
             convenio.Ativo = ativo;
             _contexto.SaveChanges();
         }
