@@ -42,7 +42,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
         /// <summary>
         ///     Buscar todos os bairros por municipio
         /// </summary>
-        [HttpGet("/{CodigoMunicipio}/Bairros")]
+        [HttpGet("{CodigoMunicipio}/Bairros")]
         [SwaggerResponse(200, Type = typeof(List<RetBairros>))]
         public IActionResult BuscarBairros(int CodigoMunicipio)
         {

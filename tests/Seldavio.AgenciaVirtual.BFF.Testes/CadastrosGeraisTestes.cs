@@ -36,7 +36,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             _cliente = _fabrica.Cliente();
 
             Assert.Contains(m, await Codigos("/api/Municipios"));
-            Assert.Equal(new[] { b2, b1 }, await Codigos($"/{m}/Bairros"));
+            Assert.Equal(new[] { b2, b1 }, await Codigos($"/api/Municipios/{m}/Bairros"));
             Assert.Equal(new[] { b2, b1 }, await Codigos($"/api/Bairros?CodigoMunicipio={m}"));
             Assert.Contains(b1, await Codigos("/api/Bairros"));
             Assert.Equal(new[] { r }, await Codigos($"/api/Ruas?codigoMunicipio={m}&codigoBairro={b1}"));
