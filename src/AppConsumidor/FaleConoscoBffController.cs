@@ -35,9 +35,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.AppConsumidor
                 _aplicFaleConoscoMobile.CriarElogioBff(dto);
                 return RetSucesso("Elogio enviado com sucesso!");
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-                return RetErro("");
+                return RetErro(ex);
             }
         }
 
@@ -49,9 +49,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.AppConsumidor
                 _aplicFaleConoscoMobile.CriarSugestaoBff(dto);
                 return RetSucesso("Sugestão enviada com sucesso!");
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-                return RetErro("");
+                return RetErro(ex);
             }
            
         }
@@ -65,9 +65,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.AppConsumidor
                 _aplicFaleConoscoMobile.CriarReclamacaoBff(dto);
                 return RetSucesso("Reclamação enviada com sucesso!");
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-                return RetErro("");
+                return RetErro(ex);
             }
         }
 
@@ -79,9 +79,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.AppConsumidor
                 _aplicFaleConoscoMobile.CriarDuvidaBff(dto);
                 return RetSucesso("Dúvida enviada com sucesso!");
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-                return RetErro("");
+                return RetErro(ex);
             }
             
         }

@@ -29,7 +29,10 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.AppConsumidor
         {
             try
             {
-                DadosTokenHelper.Dados().UCValida((long)codigoUc);
+                if (codigoUc != null)
+                {
+                    DadosTokenHelper.Dados().UCValida(codigoUc.Value);
+                }
                 var result = _aplicHistoricoSolicitacoes.RecuperarHistoricoSolicitacoes(qtdServicos, codigoUc, codigoConsumidor);
                 return RetSucesso("", result);
             }

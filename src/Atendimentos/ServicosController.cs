@@ -280,8 +280,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.Atendimentos {
             try
             {
                 DadosTokenHelper.Dados().UCValida(dto.CodigoUc);
-                var retorno = _aplicInformarNiveisDeTensao.InformarNiveisDeTensao(dto);
                 dto.TratativaStringProperties();
+                var retorno = _aplicInformarNiveisDeTensao.InformarNiveisDeTensao(dto);
                 return RetSucesso("Solicitação enviada com sucesso!", retorno);
             }
             catch (Exception ex)

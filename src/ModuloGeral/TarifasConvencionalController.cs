@@ -31,9 +31,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
 
                 return RetSucesso("", res);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return RetErro("");
+                return RetErro(ex);
             }
         }
     }

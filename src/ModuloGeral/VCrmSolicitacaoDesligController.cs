@@ -35,9 +35,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
 
                 return RetSucesso("", null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return RetErro("");
+                return RetErro(ex);
             }
         }
 
@@ -52,9 +52,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
 
                 return RetSucesso("", res);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return RetErro("");
+                return RetErro(ex);
             }
         }
 
@@ -75,9 +75,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
 
                 return RetSucesso("", null);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return RetErro("");
+                return RetErro(ex);
             }
         }
     }

@@ -69,7 +69,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Testes
             Assert.Equal(t, await Codigos($"/api/TarifasClasse?codigoClasse={c}"));
             Assert.Contains(t[0], await Codigos("/api/Tarifas"));
             Assert.Contains(c, await Codigos("/api/AliquotasIcms"));
-            Assert.Equal((0.85m, "", "2001-02-01", "B" + b), ((await Resposta(_cliente, $"/api/TarifasBandeiras?codigoUc={_u.Ucs[0]}")).EnumerateArray().Single(t => t.GetProperty("bandeira").GetString() == "B" + b).GetProperty("total").GetDecimal(), (await Resposta(_cliente, $"/api/TarifasBandeiras?codigoUc={_fabrica.CriarUsuario(1).Ucs[0]}")).GetString(), (await Resposta(_cliente, "/api/AliquotasPisCofins?quant=1")).EnumerateArray().Single().GetProperty("mes").GetString(), (await Resposta(_cliente, "/api/BandeiraTarifariaMensal/GetBandeiraTarifariaMes")).GetString()));
+            Assert.Equal((0.85m, "UC não pertence ao usuário.", "2001-02-01", "B" + b), ((await Resposta(_cliente, $"/api/TarifasBandeiras?codigoUc={_u.Ucs[0]}")).EnumerateArray().Single(t => t.GetProperty("bandeira").GetString() == "B" + b).GetProperty("total").GetDecimal(), (await Resposta(_cliente, $"/api/TarifasBandeiras?codigoUc={_fabrica.CriarUsuario(1).Ucs[0]}")).GetString(), (await Resposta(_cliente, "/api/AliquotasPisCofins?quant=1")).EnumerateArray().Single().GetProperty("mes").GetString(), (await Resposta(_cliente, "/api/BandeiraTarifariaMensal/GetBandeiraTarifariaMes")).GetString()));
         }
 
         [Fact]

@@ -15,7 +15,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.AppConsumidor.HistoricosDeSolici
 
         public RetServicosSolicitadosDTO RecuperarHistoricoSolicitacoes(int qtdServicos, long? codigoUc, int? codigoConsumidor)
         {
-            var atendimentos = _contexto.Atendimento.Where(a => a.CodigoUc == codigoUc && (codigoConsumidor == null || a.CodigoConsumidor == codigoConsumidor));
+            var atendimentos = _contexto.AtendimentosDoUsuario().Where(a => a.CodigoUc == codigoUc && (codigoConsumidor == null || a.CodigoConsumidor == codigoConsumidor));
 
             return new RetServicosSolicitadosDTO { Servicos = atendimentos.ComoServicos(_contexto).Take(qtdServicos).ToList() };
         }
