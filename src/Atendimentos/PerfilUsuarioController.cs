@@ -210,8 +210,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.Atendimentos
         {
             try
             {
-                var c = _aplicPerfilUsuario.DownloadDocumento(codigoDoc);
-                return RetSucesso("", c);
+                var documento = _aplicPerfilUsuario.DownloadDocumento(codigoDoc);
+                return RetSucesso("", documento);
             }
             catch (Exception ex)
             {
@@ -226,8 +226,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.Atendimentos
         {
             try
             {
-                var c = _aplicConsumidor.RecuperarRetornoAfericao();
-                return RetSucesso("", c);
+                var afericoes = _aplicConsumidor.RecuperarRetornoAfericao();
+                return RetSucesso("", afericoes);
             }
             catch (Exception ex)
             {
@@ -257,8 +257,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.Atendimentos
             try
             {
                 _aplicUsuarios.ValidarUsuarioLogadoPorEmail(email);
-                var _retorno = _aplicPerfilUsuario.RecuperarPerfilUsuarioSemUc(email);
-                return RetSucesso("", _retorno);
+                var retorno = _aplicPerfilUsuario.RecuperarPerfilUsuarioSemUc(email);
+                return RetSucesso("", retorno);
             }
             catch (Exception ex)
             {

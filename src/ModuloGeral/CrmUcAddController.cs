@@ -36,7 +36,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
         {
             try
             {
-                _aplicCrmUcAdd.AdicionarUcAddd(dto);
+                _aplicCrmUcAdd.AdicionarUcAdd(dto);
 
                 return RetSucesso("Uc adicionada com sucesso!");
             }
@@ -48,15 +48,15 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
 
 
         [HttpGet("ValidaInscricaoUc/{inscricao}/{codigoUc}")]
-        public IActionResult GetVerificarSeUcEstaSemEnergia([FromRoute] string inscricao, long codigoUc)
+        public IActionResult ValidaInscricaoUc([FromRoute] string inscricao, long codigoUc)
         {
 
             try
             {
-                var uc = _aplicCrmUcAdd.ValidaInscricaoUc(inscricao, codigoUc);
+                var status = _aplicCrmUcAdd.ValidaInscricaoUc(inscricao, codigoUc);
 
 
-                return RetSucesso("", new { status = uc });
+                return RetSucesso("", new { status });
             }
             catch (Exception e)
             {

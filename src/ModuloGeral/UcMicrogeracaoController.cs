@@ -130,8 +130,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             try
             {
                 DadosTokenHelper.Dados().UCValida(dto.CodigoUc);
-                var codBase64 = _aplicUcMicrogeracao.InformativoMicrogeracao(dto);
-                var arquivo = AgenciaVirtualBffHelper.ConverteLinkPdfEmBytes(codBase64);
+                var linkPdf = _aplicUcMicrogeracao.InformativoMicrogeracao(dto);
+                var arquivo = AgenciaVirtualBffHelper.ConverteLinkPdfEmBytes(linkPdf);
                 return File(arquivo, "application/pdf", "informativomicrogeracao.pdf");
             }
             catch (Exception ex)

@@ -25,9 +25,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.Configs.Usuarios
         {
             try
             {
-                var T = new { idICadEmpresa = 1, idICadEmpresaRecolhimento = 1, idIEstEnderecoCorrespond = 1, idIEstEnderecoCobranca = 1};
+                var ultimaEmpresa = new { idICadEmpresa = 1, idICadEmpresaRecolhimento = 1, idIEstEnderecoCorrespond = 1, idIEstEnderecoCobranca = 1};
 
-                return RetSucesso("", T);
+                return RetSucesso("", ultimaEmpresa);
             }
             catch (Exception erro)
             {

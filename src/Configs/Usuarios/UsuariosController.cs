@@ -41,8 +41,8 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.Configs.Usuarios
         {
             try
             {
-                var T = _aplicUsuarios.CriarUsuario(dto);
-                return RetSucesso("Usuário criado com sucesso!", T);
+                var usuario = _aplicUsuarios.CriarUsuario(dto);
+                return RetSucesso("Usuário criado com sucesso!", usuario);
             }
             catch (Exception erro)
             {
@@ -57,9 +57,9 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.Configs.Usuarios
         {
             try
             {
-                var T = _aplicUsuarios.RecuperarUsuario(idUsuario);
+                var usuario = _aplicUsuarios.RecuperarUsuario(idUsuario);
 
-                return RetSucesso("", T);
+                return RetSucesso("", usuario);
             }
             catch (Exception erro)
             {
@@ -76,7 +76,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.Configs.Usuarios
                 _aplicUsuarios.VerificacaoEmail(dto);
                 return RetSucesso("Token enviado, caso não estiver na caixa de entrada, verifique seu e-mail!");
             }
-            catch (Exception T) when (T.Message == "Nenhum usuário correspondente a esse e-mail ou documento.\r\n\r\n\r\n\r\n")
+            catch (Exception erro) when (erro.Message == "Nenhum usuário correspondente a esse e-mail ou documento.\r\n\r\n\r\n\r\n")
             {
                 return RetSucesso("Token enviado, caso não estiver na caixa de entrada, verifique seu e-mail!");
             }
@@ -96,7 +96,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.Configs.Usuarios
                 _aplicUsuarios.AlteracaoCadastral(dto);
                 return RetSucesso("Token enviado, caso não estiver na caixa de entrada, verifique seu e-mail!");
             }
-            catch (Exception T) when (T.Message == "Nenhum usuário correspondente a esse e-mail ou documento.\r\n\r\n\r\n\r\n")
+            catch (Exception erro) when (erro.Message == "Nenhum usuário correspondente a esse e-mail ou documento.\r\n\r\n\r\n\r\n")
             {
                 return RetSucesso("Token enviado, caso não estiver na caixa de entrada, verifique seu e-mail!");
             }

@@ -14,7 +14,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Aplicacao.ModuloGeral
             _contexto = contexto;
         }
 
-        public void AdicionarUcAddd(AdicionarUcAdd dto)
+        public void AdicionarUcAdd(AdicionarUcAdd dto)
         {
             if (!ValidaInscricaoUc(dto.Inscricao, dto.CodigoUc))
             {

@@ -2,7 +2,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Dominio.ModuloGeral
 {
     public interface IAplicCrmUcAdd
     {
-        void AdicionarUcAddd(AdicionarUcAdd dto);
+        void AdicionarUcAdd(AdicionarUcAdd dto);
         bool ValidaInscricaoUc(string inscricao, long codigoUc);
     }
 }
