@@ -29,7 +29,6 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.AppConsumidor
             _aplicFaturaMobile = aplicFaturaMobile;
             _aplicUc = aplicUc;
             _aplicFatura = aplicFatura;
-            _aplicFatura = aplicFatura;
         }
 
         [Authorize]

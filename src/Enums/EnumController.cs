@@ -15,9 +15,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.Enums
     {
         public static List<RetornoEnumDTO> RecuperarBase()
         {
-            var dados = EnumHelper.RecuperarTodos("Seldavio.AgenciaVirtual.BFF.Dominio", "", new[] { "Seldavio.AgenciaVirtual.BFF.Dominio.Enums" });
-
-            return dados;
+            return EnumHelper.RecuperarTodos("Seldavio.AgenciaVirtual.BFF.Dominio", "", new[] { "Seldavio.AgenciaVirtual.BFF.Dominio.Enums" });
         }
 
         [HttpGet]

@@ -38,8 +38,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
         }
         
@@ -59,8 +58,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
         }
 
@@ -80,8 +78,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
         }
 
@@ -101,8 +98,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
         }
 
@@ -121,8 +117,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
 
         }
@@ -144,8 +139,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
 
         }
@@ -168,8 +162,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
 
         }
@@ -191,8 +184,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
         }
 
@@ -212,8 +204,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
         }
 
@@ -232,8 +223,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
         }
 
@@ -254,8 +244,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
         }
 
@@ -277,8 +266,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
         }
 
@@ -298,8 +286,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
         }
 
@@ -325,8 +312,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
         }
 
@@ -346,8 +332,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
         }
 
@@ -372,8 +357,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
         }
 

@@ -29,8 +29,7 @@ namespace Seldavio.AgenciaVirtual.BFF.Api.Controllers.ModuloGeral
             }
             catch (Exception ex)
             {
-                var erro = ex.uTratar();
-                return RetErro(erro);
+                return RetErro(ex.uTratar());
             }
         }
         
